@@ -1,0 +1,33 @@
+using UnityEngine;
+
+namespace kastconfigurator
+{
+    public class LightBehaviour : MonoBehaviour
+    {
+        public GameObject slider;
+        public Light DirLight;
+        float lightintensity;
+        float fadespeed = 2f;
+        public float targetvalue;
+        float dirlightintvalue;
+        float dirlightshadowvalue;
+        public float ambientlightvalue;
+        public float shadowvalue;
+
+        void Start()
+        {
+            targetvalue = 0.9f;
+            shadowvalue = 0.4f;                   
+        }
+
+        void Update()
+        {
+            dirlightintvalue = Mathf.Lerp(DirLight.intensity, 0 - ((targetvalue / 2) * -1), Time.deltaTime * fadespeed);
+            dirlightshadowvalue = Mathf.Lerp(dirlightshadowvalue, 0 - ((shadowvalue / 1) * -1), Time.deltaTime * fadespeed);
+            DirLight.intensity = dirlightintvalue;
+            DirLight.shadowStrength = dirlightshadowvalue;
+            ambientlightvalue = Mathf.Lerp(ambientlightvalue, 0.2f - ((targetvalue / 2) * -1), Time.deltaTime * fadespeed);
+            RenderSettings.ambientIntensity = ambientlightvalue;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+namespace kastconfigurator
+{
+	public class EditEvent
+	{
+		public const string ADD_COLUMN_CLICKED = "ADD_COLUMN_CLICKED";
+		public const string ADD_KASTDEEL_CLICKED 	= "ADD_KASTDEEL_CLICKED";
+		public const string ADD_KASTDEEL2_CLICKED 	= "ADD_KASTDEEL2_CLICKED";
+		
+	    public const string REMOVE_KASTDEEL_CLICKED = "REMOVE_KASTDEEL_CLICKED";
+
+		public const string MOVE_KASTDEEL_CLICKED	= "MOVE_KASTDEEL_CLICKED";
+
+	    public const string WIDEN_KASTDEEL_CLICKED	= "WIDEN_KASTDEEL_CLICKED";
+		
+	    public const string NARROW_KASTDEEL_CLICKED	= "NARROW_KASTDEEL_CLICKED";
+		
+		public const string CHANGE_HEIGHT_KASTDEEL_CLICKED = "CHANGE_HEIGHT_KASTDEEL_CLICKED";
+
+		public const string SWITCH_DEURUITVOERING_CLICKED = "SWITCH_DEURUITVOERING_CLICKED";
+		
+		public const string SWITCH_DEURSLUITING_CLICKED = "SWITCH_DEURSLUITING_CLICKED";
+		
+		public const string SWITCH_DEURGREEP_CLICKED = "SWITCH_DEURGREEP_CLICKED";
+
+	    public const string MOVE_DEURGREEP_CLICKED	= "MOVE_DEURGREEP_CLICKED";
+		
+		public const string RESET_DEURSLUITING_CLICKED = "RESET_DEURSLUITING_CLICKED";
+		
+		public const string RESET_DEURGREEP_CLICKED = "RESET_DEURGREEP_CLICKED";
+		
+		public const string SELECT_PART_CLICKED = "SELECT_PART_CLICKED";
+		
+		public const string PLACE_PART_CLICKED = "PLACE_PART_CLICKED";	
+		
+		public const string REMOVE_PART_CLICKED = "REMOVE_PART_CLICKED";
+		
+		public const string SELECT_LIGHT_CLICKED = "SELECT_LIGHT_CLICKED";
+
+		public const string REMOVE_LIGHT_CLICKED = "REMOVE_LIGHT_CLICKED";
+	}
+}

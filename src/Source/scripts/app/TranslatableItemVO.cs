@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace kastconfigurator 
+{
+public class TranslatableItemVO : ITranslatable
+{
+	public TranslatableItemVO()
+	{
+		}
+		
+	public string name { get;set; }
+	public string label { get;set; }
+	}
+}
