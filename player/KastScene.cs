@@ -1,0 +1,305 @@
+// The player's part of the Unity player: it lays out the scene objects that the configurator's code
+// finds or is wired to (the Unity scene is not in the project), with the root ViewGO inactive until all is laid.
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace kastconfigurator.player
+{
+	public static class KastScene
+	{
+		// builds the scene in an empty engine and activates it: ViewGO's root starts the context
+		public static GameObject Build()
+		{
+			EngineHost.Reset();
+			List<GameObject> roots = new List<GameObject>();
+
+			Camera mainCamera = NewCamera("Main Camera", null, roots);
+			mainCamera.gameObject.tag = "MainCamera";
+			mainCamera.cullingMask = ~(1 << LayerMask.NameToLayer("Deuren"));
+			mainCamera.transform.localPosition = new Vector3(0, 1.5f, -9.3f);
+
+			Camera matenCam = NewCamera("MatenCam", null, roots);
+			matenCam.gameObject.tag = "matenCam";
+			matenCam.enabled = false;
+
+			foreach (string name in new string[] { "Screenshot_Cam_outside", "Screenshot_Cam_inside" })
+			{
+				Camera cam = NewCamera(name, null, roots);
+				cam.targetTexture = new RenderTexture(480, 270, 24);
+				cam.gameObject.AddComponent<ScrShotfollowCam>();
+			}
+
+			Camera introCamera = NewCamera("Intro_Camera", null, roots);
+			introCamera.gameObject.AddComponent<CameraAspectComponent>();
+			NewCamera("UI Camera", null, roots).gameObject.AddComponent<CameraSizeFollow>();
+
+			Transform viewTarget = NewObject("ViewTarget", null, roots).transform;
+			viewTarget.localPosition = new Vector3(0, 1.5f, 0);
+			Transform topCam = NewObject("TopCam", null, roots).transform;
+			topCam.localPosition = new Vector3(0, 6, -4);
+
+			TextMesh version = NewTextMesh(NewObject("Version", null, roots));
+			version.gameObject.AddComponent<versionnr>();
+
+			GameObject light = NewObject("LightCAM_Controls", null, roots);
+			light.AddComponent<LightBehaviour>().DirLight = NewObject("Directional Light", light.transform, null).AddComponent<Light>();
+			light.GetComponent<LightBehaviour>().DirLight.intensity = 1;
+
+			GameObject viewGO = NewObject("ViewGO", null, null);
+			viewGO.SetActive(false);
+			viewGO.AddComponent<KastConfiguratorProjectRoot>();
+
+			GameObject kast3D = NewObject("Kast3DView", viewGO.transform, null);
+			CentreerKastInView centreer = kast3D.AddComponent<CentreerKastInView>();
+			kast3D.AddComponent<Kast3DView>();
+
+			GameObject kamer = NewObject("Kamer", null, roots);
+			KamerView kamerView = kamer.AddComponent<KamerView>();
+			kamerView.kastdiepte = centreer;
+			kamerView.Kamer = kamer.transform;
+			kamerView.muur_achter = NewObject("Achtermuur", kamer.transform, null).transform;
+			kamerView.muur_links = NewObject("Linkermuur", kamer.transform, null).transform;
+			kamerView.muur_rechts = NewObject("Rechtermuur", kamer.transform, null).transform;
+
+			NewObject("ToggleButtonMover", null, roots).AddComponent<ToggleButtonMoveBehaviour>().currentKastWidth = centreer;
+
+			Slider slider = BuildMainView(viewGO.transform, mainCamera);
+
+			GameObject cameraManager = NewObject("CameraManager", viewGO.transform, null);
+			cameraManager.AddComponent<CameraManager>().setangle = slider;
+			CameraView cameraView = cameraManager.AddComponent<CameraView>();
+			cameraView.target = viewTarget;
+			cameraView.topcam = topCam;
+			cameraView.targetCentre = centreer;
+
+			BuildSelectorView(viewGO.transform);
+			// after SelectorView: its mediator picks the selected part before EditorMediator draws on a state change
+			NewObject("EditorView", viewGO.transform, null).AddComponent<EditorView>();
+			BuildIntroView(viewGO.transform);
+			BuildInstructionView(viewGO.transform);
+			BuildKastListView(viewGO.transform, mainCamera);
+			BuildMatenView(viewGO.transform);
+			BuildLanguageView(viewGO.transform);
+
+			foreach (GameObject root in roots)
+			{
+				root.SetActive(true);
+			}
+			viewGO.SetActive(true);
+			return viewGO;
+		}
+
+		static Slider BuildMainView(Transform parent, Camera mainCamera)
+		{
+			GameObject go = NewObject("MainView", parent, null);
+			MainView view = go.AddComponent<MainView>();
+			view.mainCamera = mainCamera;
+			view.lichtButton = NewButton("ToggleLichtButton", go.transform);
+			view.deurenButton = NewButton("ToggleDeurenButton", go.transform);
+			view.matenButton = NewButton("ToggleMatenButton", go.transform);
+			view.view3DButton = NewButton("Toggle3DViewButton", go.transform);
+			view.lijstButton = NewButton("ToggleLijstViewButton", go.transform);
+			view.stappenButton = NewButton("StappenButton", go.transform);
+			view.backButton = NewButton("BackButton", go.transform);
+			view.stap1Button = NewButton("SelectStap1Button", go.transform);
+			view.stap2Button = NewButton("SelectStap2Button", go.transform);
+			view.stap3Button = NewButton("SelectStap3Button", go.transform);
+			view.firstTabButton = NewButton("FirstTabButton", go.transform);
+			view.secondTabButton = NewButton("SecondTabButton", go.transform);
+			view.thirdTabButton = NewButton("ThirdTabButton", go.transform);
+			view.byEmailButton = NewButton("ByEmailButton", go.transform);
+			view.byPrintButton = NewButton("ByPrintButton", go.transform);
+			view.byHeight200m = NewButton("ByHeight200m", go.transform);
+			view.byHeight230m = NewButton("ByHeight230m", go.transform);
+
+			view.CameraSlider = NewObject("CameraSlider", go.transform, null);
+			Slider slider = view.CameraSlider.AddComponent<Slider>();
+			slider.minValue = 0;
+			slider.maxValue = 8;
+			slider.wholeNumbers = true;
+			slider.value = 4;
+
+			view.dimmer = NewObject("Dimmer", go.transform, null);
+			view.emailVal = NewObject("EmailVal", go.transform, null).AddComponent<ValidateComponent>();
+			view.emailSuc = NewObject("EmailSuc", go.transform, null).AddComponent<ValidateComponent>();
+
+			GameObject emailGO = NewObject("EmailVeld", go.transform, null);
+			EmailAdresBox email = emailGO.AddComponent<EmailAdresBox>();
+			view.emailVeld = email;
+			email.Cam = mainCamera;
+			email.email = NewObject("EmailPositie", emailGO.transform, null).transform;
+			email.email.localPosition = new Vector3(704, 418, 0);
+			email.validEmail = NewObject("EmailFoutPositie", emailGO.transform, null).transform;
+			email.validEmail.localPosition = new Vector3(704, 470, 0);
+			email.enabled = false;
+			return slider;
+		}
+
+		static void BuildSelectorView(Transform parent)
+		{
+			GameObject go = NewObject("SelectorView", parent, null);
+			SelectorView view = go.AddComponent<SelectorView>();
+			view.leftArrowButton = NewButton("LeftArrowButton", go.transform);
+			view.leftArrowButton.gameObject.AddComponent<Animator>();
+			view.rightArrowButton = NewButton("RightArrowButton", go.transform);
+			view.rightArrowButton.gameObject.AddComponent<Animator>();
+			view.leftArrowButton_off = NewButton("LeftArrowButtonOff", go.transform);
+			view.rightArrowButton_off = NewButton("RightArrowButtonOff", go.transform);
+
+			Transform bar = NewObject("SelectorBarButtons", go.transform, null).transform;
+			ButtonComponent[] select = new ButtonComponent[5];
+			for (int i = 0; i < 5; i++)
+			{
+				select[i] = NewButton("butSelect" + (i + 1), bar);
+				select[i].id = i.ToString();
+				select[i].transform.localPosition = new Vector3(104 * i, 0, 0);
+			}
+			view.butSelect1 = select[0];
+			view.butSelect2 = select[1];
+			view.butSelect3 = select[2];
+			view.butSelect4 = select[3];
+			view.butSelect5 = select[4];
+
+			GameObject item = new GameObject("SelectorItem");
+			item.SetActive(false);
+			SelectorItem selectorItem = item.AddComponent<SelectorItem>();
+			selectorItem.selectorLabel = NewTextMesh("selectorLabel", item.transform);
+			selectorItem.selectorThumb = NewObject("selectorThumb", item.transform, null).AddComponent<SpriteRenderer>();
+			selectorItem.selectActive = NewObject("selectActive", item.transform, null).AddComponent<SpriteRenderer>();
+			item.SetActive(true);
+			EngineHost.MakeAsset(item);
+			view.selectorItemPrefab = selectorItem;
+		}
+
+		static void BuildIntroView(Transform parent)
+		{
+			GameObject go = NewObject("IntroView", parent, null);
+			IntroView view = go.AddComponent<IntroView>();
+			view.startButton = NewButton("butStart", go.transform);
+			view.startTitelText = NewText("introTitel", go.transform);
+			view.startToelichtingText = NewText("introToelichting", go.transform);
+			view.footerStap1TitelText = NewText("introStap1Titel", go.transform);
+			view.footerStap1ToelichtingText = NewText("introStap1Toelichting", go.transform);
+			view.footerStap2TitelText = NewText("introStap2Titel", go.transform);
+			view.footerStap2ToelichtingText = NewText("introStap2Toelichting", go.transform);
+			view.footerStap3TitelText = NewText("introStap3Titel", go.transform);
+			view.footerStap3ToelichtingText = NewText("introStap3Toelichting", go.transform);
+			view.introGFX_mensen = NewObject("IntroMensen", go.transform, null);
+			NewObject("IntroWhiteOverlay", go.transform, null).AddComponent<IntroWhiteOverlay>();
+		}
+
+		static void BuildInstructionView(Transform parent)
+		{
+			GameObject go = NewObject("InstructionView", parent, null);
+			InstructionView view = go.AddComponent<InstructionView>();
+			view.titelText = NewText("instructieTitel", go.transform);
+			view.subtitelText = NewText("instructieSubtitel", go.transform);
+			view.instructieText = NewText("instructieTekst", go.transform);
+			view.footerGO = NewObject("InstructieFooter", go.transform, null);
+			view.footerStap1TitelText = NewText("instructieStap1Titel", view.footerGO.transform);
+			view.footerStap1ToelichtingText = NewText("instructieStap1Toelichting", view.footerGO.transform);
+			view.footerStap2TitelText = NewText("instructieStap2Titel", view.footerGO.transform);
+			view.footerStap2ToelichtingText = NewText("instructieStap2Toelichting", view.footerGO.transform);
+		}
+
+		static void BuildKastListView(Transform parent, Camera mainCamera)
+		{
+			GameObject go = NewObject("KastListView", parent, null);
+			KastListView view = go.AddComponent<KastListView>();
+			view.Cam = mainCamera;
+			view.topL = NewObject("topL", go.transform, null).transform;
+			view.topL.localPosition = new Vector3(540, 40, 0);
+			view.topR = NewObject("topR", go.transform, null).transform;
+			view.topR.localPosition = new Vector3(940, 40, 0);
+			view.botL = NewObject("botL", go.transform, null).transform;
+			view.botL.localPosition = new Vector3(540, 440, 0);
+			view.botR = NewObject("botR", go.transform, null).transform;
+			view.botR.localPosition = new Vector3(940, 440, 0);
+			view.prijs = NewObject("prijs", go.transform, null).transform;
+			view.prijs.localPosition = new Vector3(860, 40, 0);
+			view.totaal = NewObject("totaal", go.transform, null).transform;
+			view.totaal.localPosition = new Vector3(540, 460, 0);
+		}
+
+		static void BuildMatenView(Transform parent)
+		{
+			GameObject go = NewObject("MatenView", parent, null);
+			MatenView view = go.AddComponent<MatenView>();
+			view.meetlint_x = NewRuler("meetlint_x", go.transform);
+			view.meetlint_y = NewRuler("meetlint_y", go.transform);
+			view.meetlint_xd = NewRuler("meetlint_xd", go.transform);
+			view.meetlint_yd = NewRuler("meetlint_yd", go.transform);
+			view.dimensions = NewTextMesh("dimensions", go.transform);
+			view.dimensions_divide = NewTextMesh("dimensions_divide", go.transform);
+			view.dimensions_units = NewTextMesh("dimensions_units", go.transform);
+		}
+
+		static void BuildLanguageView(Transform parent)
+		{
+			GameObject go = NewObject("LanguageView", parent, null);
+			LanguageView view = go.AddComponent<LanguageView>();
+			view.toNederlandsButton = NewObject("LangNederlandsButton", go.transform, null).AddComponent<LangButtonComponent>();
+			view.toDeutschButton = NewObject("LangDeutschButton", go.transform, null).AddComponent<LangButtonComponent>();
+			view.toEnglishButton = NewObject("LangEnglishButton", go.transform, null).AddComponent<LangButtonComponent>();
+			view.toFrancaisButton = NewObject("LangFrancaisButton", go.transform, null).AddComponent<LangButtonComponent>();
+		}
+
+		static GameObject NewObject(string name, Transform parent, List<GameObject> roots)
+		{
+			GameObject go = new GameObject(name);
+			if (roots != null)
+			{
+				go.SetActive(false);
+				roots.Add(go);
+			}
+			if (parent != null)
+			{
+				go.transform.SetParent(parent, false);
+			}
+			return go;
+		}
+
+		static Camera NewCamera(string name, Transform parent, List<GameObject> roots)
+		{
+			return NewObject(name, parent, roots).AddComponent<Camera>();
+		}
+
+		// a button as the scene's: sprite, 2D collider and a label child whose text the button keeps up to date
+		static ButtonComponent NewButton(string name, Transform parent)
+		{
+			GameObject go = NewObject(name, parent, null);
+			go.AddComponent<SpriteRenderer>();
+			go.AddComponent<BoxCollider2D>();
+			NewTextMesh("label", go.transform);
+			return go.AddComponent<ButtonComponent>();
+		}
+
+		// a text as the scene's: a TextMesh with the MeshRenderer it requires
+		static TextMesh NewTextMesh(string name, Transform parent)
+		{
+			return NewTextMesh(NewObject(name, parent, null));
+		}
+
+		static TextMesh NewTextMesh(GameObject go)
+		{
+			go.AddComponent<MeshRenderer>();
+			return go.AddComponent<TextMesh>();
+		}
+
+		static TextComponent NewText(string name, Transform parent)
+		{
+			GameObject go = NewTextMesh(name, parent).gameObject;
+			return go.AddComponent<TextComponent>();
+		}
+
+		static Image NewRuler(string name, Transform parent)
+		{
+			GameObject go = NewObject(name, parent, null);
+			go.AddComponent<RectTransform>();
+			go.AddComponent<meet_component>();
+			NewTextMesh("label", go.transform);
+			return go.AddComponent<Image>();
+		}
+	}
+}

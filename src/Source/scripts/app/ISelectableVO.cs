@@ -1,0 +1,8 @@
+namespace kastconfigurator
+{
+	public interface ISelectableVO
+	{
+		string id { get; }
+		string key { get; }
+	}
+}

@@ -1,0 +1,6 @@
+namespace kastconfigurator
+{
+	public interface ITotaalVO
+	{
+	}
+}

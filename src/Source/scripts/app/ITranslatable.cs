@@ -1,0 +1,8 @@
+namespace kastconfigurator
+{
+	public interface ITranslatable
+	{
+		string name { get; set; }
+		string label { get; set; }
+	}
+}
