@@ -121,8 +121,8 @@ namespace kastconfigurator.player
 			slider.value = 4;
 
 			view.dimmer = NewObject("Dimmer", go.transform, null);
-			view.emailVal = NewObject("EmailVal", go.transform, null).AddComponent<ValidateComponent>();
-			view.emailSuc = NewObject("EmailSuc", go.transform, null).AddComponent<ValidateComponent>();
+			view.emailVal = NewCheck("EmailVal", go.transform);
+			view.emailSuc = NewCheck("EmailSuc", go.transform);
 
 			GameObject emailGO = NewObject("EmailVeld", go.transform, null);
 			EmailAdresBox email = emailGO.AddComponent<EmailAdresBox>();
@@ -239,10 +239,10 @@ namespace kastconfigurator.player
 		{
 			GameObject go = NewObject("LanguageView", parent, null);
 			LanguageView view = go.AddComponent<LanguageView>();
-			view.toNederlandsButton = NewObject("LangNederlandsButton", go.transform, null).AddComponent<LangButtonComponent>();
-			view.toDeutschButton = NewObject("LangDeutschButton", go.transform, null).AddComponent<LangButtonComponent>();
-			view.toEnglishButton = NewObject("LangEnglishButton", go.transform, null).AddComponent<LangButtonComponent>();
-			view.toFrancaisButton = NewObject("LangFrancaisButton", go.transform, null).AddComponent<LangButtonComponent>();
+			view.toNederlandsButton = NewLangButton("LangNederlandsButton", go.transform);
+			view.toDeutschButton = NewLangButton("LangDeutschButton", go.transform);
+			view.toEnglishButton = NewLangButton("LangEnglishButton", go.transform);
+			view.toFrancaisButton = NewLangButton("LangFrancaisButton", go.transform);
 		}
 
 		static GameObject NewObject(string name, Transform parent, List<GameObject> roots)
@@ -285,6 +285,21 @@ namespace kastconfigurator.player
 		{
 			go.AddComponent<MeshRenderer>();
 			return go.AddComponent<TextMesh>();
+		}
+
+		static LangButtonComponent NewLangButton(string name, Transform parent)
+		{
+			GameObject go = NewObject(name, parent, null);
+			go.AddComponent<SpriteRenderer>();
+			return go.AddComponent<LangButtonComponent>();
+		}
+
+		// a check mark: its text shows OK or X
+		static ValidateComponent NewCheck(string name, Transform parent)
+		{
+			GameObject go = NewObject(name, parent, null);
+			NewTextMesh("label", go.transform);
+			return go.AddComponent<ValidateComponent>();
 		}
 
 		static TextComponent NewText(string name, Transform parent)

@@ -156,6 +156,12 @@ namespace kastconfigurator.player
 			{
 				sb.Append(" \"").Append(text.text.Replace("\n", "\\n")).Append('"');
 			}
+			ButtonComponent button = t.GetComponent<ButtonComponent>();
+			LangButtonComponent langButton = t.GetComponent<LangButtonComponent>();
+			if ((button != null && button.selected) || (langButton != null && langButton.button_status))
+			{
+				sb.Append(" [selected]");
+			}
 			sb.AppendLine();
 			for (int i = 0; i < t.childCount; i++)
 			{
