@@ -138,7 +138,7 @@ namespace kastconfigurator
 			{
 				angle = 0;
 			}
-			if(angle != cached_angle)
+			if(angle != cached_angle && currentLerpTime >= lerpTime)
 			{
 				currentLerpTime = 0;
 			}
