@@ -448,7 +448,7 @@ namespace UnityEngine
 				if (w is WaitForEndOfFrame || endOfFrame)
 					ready = endOfFrame && w is WaitForEndOfFrame;
 				else if (w is WWW)
-					ready = ((WWW)w).isDone;
+					ready = ((WWW)w).WaitDone(FrameTime);
 				else if (w is Coroutine)
 					ready = ((Coroutine)w).done;
 				else

@@ -22,6 +22,7 @@ namespace UnityEngine
 	{
 		static readonly HttpClient client = new HttpClient();
 
+		readonly Task sending;
 		volatile bool done;
 		string responseText = string.Empty;
 		string errorText;
@@ -39,7 +40,7 @@ namespace UnityEngine
 			HttpRequestMessage request = new HttpRequestMessage(form == null ? HttpMethod.Get : HttpMethod.Post, this.url);
 			if (form != null)
 				request.Content = new FormUrlEncodedContent(form.fields);
-			Task.Run(() => Send(request));
+			sending = Task.Run(() => Send(request));
 		}
 
 		static string Rebase(string url)
@@ -82,6 +83,12 @@ namespace UnityEngine
 		public string text { get { return done ? responseText : string.Empty; } }
 		public string error { get { return done ? errorText : null; } }
 		public Dictionary<string, string> responseHeaders { get { return done ? headers : new Dictionary<string, string>(); } }
+
+		// A frame takes its time in real time too: the request gets that long to finish.
+		internal bool WaitDone(float seconds)
+		{
+			return sending.Wait(TimeSpan.FromSeconds(seconds));
+		}
 
 		public void Dispose()
 		{
