@@ -194,7 +194,7 @@ namespace kastconfigurator
                         }
                         else
                         {
-                            int index = 0;
+                            int index = kastdeelIndex;
                             if (kastdeelIndex > actieveKasten[kastIndex].kastdelen.Count - 1)
                             {
                                 index = actieveKasten[kastIndex].kastdelen.Count - 1;
