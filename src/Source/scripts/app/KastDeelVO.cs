@@ -181,7 +181,7 @@ namespace kastconfigurator
                 	outputKastdeel.deuren[0].positioning = "R";
                 }
                 
-				if(outputKastdeel.deuren[1] != null)
+				if(outputKastdeel.deuren[0] != null)
 				{
 					outputKastdeel.deuren[1] = deuren[0].Clone () as KastDeurVO;
 					outputKastdeel.deuren[1].positioning = "L";
