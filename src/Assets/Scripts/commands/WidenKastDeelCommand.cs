@@ -53,7 +53,7 @@ namespace kastconfigurator
 							}
 							kastManager.totaalConfig.activeKastdeel = -1; 
 							// pas deur beslag aan
-							tempKast.deurBeslag = (KastOnderdeelVO)partsManager.allParts ["zweefdeur_230_beslag_200"];
+							tempKast.deurBeslag = (KastOnderdeelVO)partsManager.allParts ["zweefdeur_" + tempKast.famHeight + "_beslag_200"];
 							// pas deuren aan
 							for(int i=0; i < 2; i++) {
 								KastDeurVO aDeur = tempKast.deuren[i];

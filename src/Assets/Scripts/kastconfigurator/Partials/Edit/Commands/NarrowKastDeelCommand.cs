@@ -52,7 +52,7 @@ namespace kastconfigurator
 								}
 
 								kastManager.totaalConfig.activeKastdeel = -1;
-                                configKast.deurBeslag = (KastOnderdeelVO) partsManager.allParts["zweefdeur_230_beslag_150"];
+                                configKast.deurBeslag = (KastOnderdeelVO) partsManager.allParts["zweefdeur_" + configKast.famHeight + "_beslag_150"];
 
 								var currentDeuren = configKast.deuren;
 								for (int j = 0; j < 2; j++ )
