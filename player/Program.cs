@@ -158,9 +158,15 @@ namespace kastconfigurator.player
 			}
 			ButtonComponent button = t.GetComponent<ButtonComponent>();
 			LangButtonComponent langButton = t.GetComponent<LangButtonComponent>();
-			if ((button != null && button.selected) || (langButton != null && langButton.button_status))
+			SelectorItem item = t.GetComponent<SelectorItem>();
+			if ((button != null && button.selected) || (langButton != null && langButton.button_status) || (item != null && item.activeThumb))
 			{
 				sb.Append(" [selected]");
+			}
+			UnityEngine.UI.Slider slider = t.GetComponent<UnityEngine.UI.Slider>();
+			if (slider != null)
+			{
+				sb.Append(" value ").Append(slider.value.ToString(CultureInfo.InvariantCulture));
 			}
 			sb.AppendLine();
 			for (int i = 0; i < t.childCount; i++)
