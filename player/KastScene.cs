@@ -209,15 +209,15 @@ namespace kastconfigurator.player
 			KastListView view = go.AddComponent<KastListView>();
 			view.Cam = mainCamera;
 			view.topL = NewObject("topL", go.transform, null).transform;
-			view.topL.localPosition = new Vector3(540, 40, 0);
+			view.topL.localPosition = new Vector3(940, 40, 0);
 			view.topR = NewObject("topR", go.transform, null).transform;
-			view.topR.localPosition = new Vector3(940, 40, 0);
+			view.topR.localPosition = new Vector3(540, 40, 0);
 			view.botL = NewObject("botL", go.transform, null).transform;
-			view.botL.localPosition = new Vector3(540, 440, 0);
+			view.botL.localPosition = new Vector3(940, 440, 0);
 			view.botR = NewObject("botR", go.transform, null).transform;
-			view.botR.localPosition = new Vector3(940, 440, 0);
+			view.botR.localPosition = new Vector3(540, 440, 0);
 			view.prijs = NewObject("prijs", go.transform, null).transform;
-			view.prijs.localPosition = new Vector3(860, 40, 0);
+			view.prijs.localPosition = new Vector3(800, 460, 0);
 			view.totaal = NewObject("totaal", go.transform, null).transform;
 			view.totaal.localPosition = new Vector3(540, 460, 0);
 		}
