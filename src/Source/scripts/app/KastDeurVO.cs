@@ -71,7 +71,7 @@ namespace kastconfigurator
             PartsManager PM = new PartsManager();
             _outputKastdeur.positioning = positioning;
             _outputKastdeur.greep = _parentKast.greepType != null ? PM.allParts[_parentKast.greepType] as KastOnderdeelVO : null;
-            _outputKastdeur.sluiting = PM.allParts[_parentKast.sluitingType.id] as KastOnderdeelVO;
+            _outputKastdeur.sluiting = _parentKast.sluitingType != null ? PM.allParts[_parentKast.sluitingType.id] as KastOnderdeelVO : null;
 
             if (_outputKastdeur.uitvoering == "Geen")
             {
