@@ -209,9 +209,9 @@ namespace kastconfigurator.player
 			KastListView view = go.AddComponent<KastListView>();
 			view.Cam = mainCamera;
 			view.topL = NewObject("topL", go.transform, null).transform;
-			view.topL.localPosition = new Vector3(540, 40, 0);
+			view.topL.localPosition = new Vector3(940, 40, 0);
 			view.topR = NewObject("topR", go.transform, null).transform;
-			view.topR.localPosition = new Vector3(940, 40, 0);
+			view.topR.localPosition = new Vector3(540, 40, 0);
 			view.botL = NewObject("botL", go.transform, null).transform;
 			view.botL.localPosition = new Vector3(540, 440, 0);
 			view.botR = NewObject("botR", go.transform, null).transform;
