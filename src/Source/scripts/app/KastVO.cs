@@ -42,7 +42,7 @@ namespace kastconfigurator
 
             for( int i = 0; i < deuren.Length; i++ )
             {
-                k.deuren[i] = deuren[i];
+                k.deuren[i] = deuren[i] != null ? deuren[i].Clone() as KastDeurVO : null;
             }
 
 
