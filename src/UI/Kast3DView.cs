@@ -300,7 +300,7 @@ namespace kastconfigurator
 
 			if (_deur.greep == null)		// default; deur_basis - wit
 			{
-				if (_deur.uitvoering == "basis - spiegel")	// basis-spiegel deur naam
+				if (_deur.uitvoering == "Spiegel/wit")	// basis-spiegel deur naam
 				{
 					naamGreep = "Greep_2";
 					offset.x = 0;

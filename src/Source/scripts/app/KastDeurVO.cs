@@ -78,7 +78,7 @@ namespace kastconfigurator
                 _outputKastdeur.greep       = null;
                 _outputKastdeur.sluiting    = null;
             }
-            else if(_outputKastdeur.uitvoering == "basis - spiegel")
+            else if(_outputKastdeur.uitvoering == "Spiegel/wit")
             {
                 _outputKastdeur.greep = null;
             }
