@@ -32,7 +32,7 @@ namespace kastconfigurator
 					// verander greep in kastdeel
 					foreach (KastDeurVO _kastdeur in curKastdeel.deuren) {
 						if (_kastdeur != null) {
-							if (_kastdeur.id == "stock_draaideur_spiegel_50" || _kastdeur.id == "stock_draaideur_leeg") {
+							if (_kastdeur.id == "stock_draaideur_spiegel_50" || _kastdeur.id == "stock_draaideur_leeg" || _kastdeur.id == "draaideur_200_spiegel" || _kastdeur.id == "draaideur_200_leeg") {
 								_kastdeur.greep = null;
 							} else {
 								_kastdeur.greep = greep;

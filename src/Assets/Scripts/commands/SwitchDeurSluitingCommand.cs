@@ -52,7 +52,7 @@ namespace kastconfigurator
 		private void setSluiting(KastDeurVO[] _kastDeuren, IPartVO _sluiting){
 			for (int i = 0; i < _kastDeuren.Length; i++) {
 				if (_kastDeuren [i] != null) {
-					if (_kastDeuren [i].id != null && _kastDeuren [i].id == "stock_draaideur_leeg") {
+					if (_kastDeuren [i].id != null && (_kastDeuren [i].id == "stock_draaideur_leeg" || _kastDeuren [i].id == "draaideur_200_leeg")) {
 						_kastDeuren [i].sluiting = null;		
 					} else {			
 						_kastDeuren [i].sluiting = _sluiting as KastOnderdeelVO;		

@@ -245,7 +245,7 @@ namespace kastconfigurator {
 		private void drawEditDeurgreepLayer(KastDeurVO[] _deuren, GameObject _parentGO) {
 			
 			positioning = _deuren[0].positioning;
-			if(_deuren[1] == null && _deuren[0].id!="stock_draaideur_leeg") {
+			if(_deuren[1] == null && _deuren[0].id!="stock_draaideur_leeg" && _deuren[0].id!="draaideur_200_leeg") {
 				_3D _frameSize = new _3D();
 				_frameSize.width += _deuren[0]._3d.width / 2 - 50;
 				_frameSize.height += 286;
