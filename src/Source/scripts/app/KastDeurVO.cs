@@ -71,14 +71,14 @@ namespace kastconfigurator
             PartsManager PM = new PartsManager();
             _outputKastdeur.positioning = positioning;
             _outputKastdeur.greep = _parentKast.greepType != null ? PM.allParts[_parentKast.greepType] as KastOnderdeelVO : null;
-            _outputKastdeur.sluiting = PM.allParts[_parentKast.sluitingType.id] as KastOnderdeelVO;
+            _outputKastdeur.sluiting = _parentKast.sluitingType != null ? PM.allParts[_parentKast.sluitingType.id] as KastOnderdeelVO : null;
 
             if (_outputKastdeur.uitvoering == "Geen")
             {
                 _outputKastdeur.greep       = null;
                 _outputKastdeur.sluiting    = null;
             }
-            else if(_outputKastdeur.uitvoering == "basis - spiegel")
+            else if(_outputKastdeur.uitvoering == "Spiegel/wit")
             {
                 _outputKastdeur.greep = null;
             }
