@@ -291,6 +291,7 @@ namespace kastconfigurator.player
 		{
 			GameObject go = NewObject(name, parent, null);
 			go.AddComponent<SpriteRenderer>();
+			go.AddComponent<BoxCollider2D>();
 			return go.AddComponent<LangButtonComponent>();
 		}
 

@@ -64,7 +64,10 @@ namespace kastconfigurator.player
 						Console.WriteLine("no active object " + parts[0] + " (" + n + ")");
 						break;
 					}
-					EngineHost.Click(go);
+					if (!EngineHost.Click(go))
+					{
+						Console.WriteLine(parts[0] + " cannot be clicked now");
+					}
 					EngineHost.RunFrame();
 					break;
 				case "gui":
@@ -146,7 +149,8 @@ namespace kastconfigurator.player
 
 		static void Print(Transform t, string indent, StringBuilder sb)
 		{
-			if (!t.gameObject.activeSelf)
+			Renderer renderer = t.GetComponent<Renderer>();
+			if (!t.gameObject.activeSelf || (renderer != null && !renderer.enabled))
 			{
 				return;
 			}

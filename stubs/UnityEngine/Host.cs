@@ -61,8 +61,18 @@ namespace UnityEngine
 		public static IList<GuiControl> GuiControls { get { return GUI.drawn.ToArray(); } }
 
 		// Mouse down and up on an object: OnMouseDown, then OnMouseUp, to its enabled behaviours, at once.
-		public static void Click(GameObject go)
+		// As in Unity, only an object with an enabled collider can be clicked; answers whether it could.
+		public static bool Click(GameObject go)
 		{
+			bool hit = false;
+			foreach (Component c in go.components)
+			{
+				Collider collider = c as Collider;
+				Collider2D collider2D = c as Collider2D;
+				hit |= (collider != null && collider.enabled) || (collider2D != null && collider2D.enabled);
+			}
+			if (!hit)
+				return false;
 			foreach (string message in new string[] { "OnMouseDown", "OnMouseUp" })
 			{
 				foreach (Component c in go.components.ToArray())
@@ -72,6 +82,7 @@ namespace UnityEngine
 						Send(b, message);
 				}
 			}
+			return true;
 		}
 
 		// A click at a screen point (origin top-left), for the GUI.Button or TextField under it in the next OnGUI pass.
