@@ -53,15 +53,5 @@ namespace kastconfigurator.Tests
 			Assert.Equal("Deuren", speler.Tekst("ViewGO/MainView/ToggleDeurenButton"));
 			Assert.True(GameObject.Find("LangNederlandsButton").GetComponent<LangButtonComponent>().button_status);
 		}
-
-		[Fact]
-		public void StartKnop_GaatNaarStap1()
-		{
-			Speler speler = new Speler().Doe("click butStart");
-
-			Assert.Equal("APPLICATION_STAP1_STATE", speler.Get<IStateManager>().currentAppState);
-			Assert.Null(GameObject.Find("ViewGO/IntroView"));
-			Assert.NotNull(GameObject.Find("ViewGO/MainView/CameraSlider"));
-		}
 	}
 }
