@@ -3,11 +3,11 @@ using System;
 
 namespace strange.extensions.dispatcher
 {
-	/// <summary>Thrown for an event without a type (null): events are keyed by their type.</summary>
+	/// <summary>
+	/// Two project files `using` this namespace but use nothing from it: this exception, never thrown,
+	/// only makes the namespace exist.
+	/// </summary>
 	public class DispatcherException : Exception
 	{
-		public DispatcherException(string message) : base(message)
-		{
-		}
 	}
 }

@@ -12,11 +12,6 @@ namespace strange.extensions.context.impl
 		protected Context(MonoBehaviour view)
 		{
 			contextView = view;
-			ContextView holder = view as ContextView;
-			if (holder != null)
-			{
-				holder.context = this;
-			}
 			if (firstContext == null)
 			{
 				first = this;
@@ -24,7 +19,7 @@ namespace strange.extensions.context.impl
 		}
 
 		/// <summary>
-		/// The first context created that is still there (not removed, its context view not destroyed):
+		/// The first context created that is still there (its context view not destroyed):
 		/// views without a context view above them use it.
 		/// </summary>
 		public static Context firstContext
@@ -61,15 +56,5 @@ namespace strange.extensions.context.impl
 		}
 
 		public abstract void AddView(View view);
-
-		public abstract void RemoveView(View view);
-
-		public virtual void OnRemove()
-		{
-			if (first == this)
-			{
-				first = null;
-			}
-		}
 	}
 }

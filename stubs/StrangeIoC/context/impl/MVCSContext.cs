@@ -11,9 +11,9 @@ using UnityEngine;
 namespace strange.extensions.context.impl
 {
 	/// <summary>
-	/// The context with its binders. Before mapBindings() it binds the binders themselves, the context
-	/// dispatcher (named CONTEXT_DISPATCHER, one instance, triggers the commands), the context view's
-	/// GameObject (named CONTEXT_VIEW) and an unnamed IEventDispatcher: a new EventDispatcher per injection.
+	/// The context with its binders. Before mapBindings() it binds the context dispatcher (named
+	/// CONTEXT_DISPATCHER, one instance, triggers the commands), the context view's GameObject (named
+	/// CONTEXT_VIEW) and an unnamed IEventDispatcher: a new EventDispatcher per injection.
 	/// postBindings() registers every view under the context view, inactive ones too; Launch() then
 	/// dispatches ContextEvent.START.
 	/// </summary>
@@ -29,9 +29,6 @@ namespace strange.extensions.context.impl
 			contextDispatcher = new EventDispatcher();
 			contextDispatcher.triggerable = commandBinder;
 
-			injectionBinder.Bind<InjectionBinder>().ToValue(injectionBinder);
-			injectionBinder.Bind<CommandBinder>().ToValue(commandBinder);
-			injectionBinder.Bind<MediationBinder>().ToValue(mediationBinder);
 			injectionBinder.Bind<IEventDispatcher>().ToValue(contextDispatcher).ToName(ContextKeys.CONTEXT_DISPATCHER);
 			injectionBinder.Bind<GameObject>().ToValue(view.gameObject).ToName(ContextKeys.CONTEXT_VIEW);
 			injectionBinder.Bind<IEventDispatcher>().To<EventDispatcher>();
@@ -67,7 +64,6 @@ namespace strange.extensions.context.impl
 				return;
 			}
 			view.registeredWithContext = true;
-			view.context = this;
 			foreach (View child in view.gameObject.GetComponentsInChildren<View>(true))
 			{
 				AddView(child);
@@ -77,20 +73,8 @@ namespace strange.extensions.context.impl
 			if (mediatorType != null)
 			{
 				Mediator mediator = (Mediator)view.gameObject.AddComponent(mediatorType);
-				view.mediator = mediator;
 				injectionBinder.Inject(mediator, view);
-				mediator.PreRegister();
 				mediator.OnRegister();
-			}
-		}
-
-		public override void RemoveView(View view)
-		{
-			if (view.mediator != null)
-			{
-				Mediator mediator = view.mediator;
-				view.mediator = null;
-				mediator.OnRemove();
 			}
 		}
 	}

@@ -7,14 +7,11 @@ namespace strange.extensions.mediation.impl
 {
 	/// <summary>
 	/// Added by the context as a component on its view's object, injected (its [Inject] property of the
-	/// view's type gets the view), then PreRegister() and OnRegister(); OnRemove() when the view is destroyed.
+	/// view's type gets the view), then OnRegister(). No mediated view is ever destroyed, so OnRemove(),
+	/// which the project's mediators override, is never called.
 	/// </summary>
 	public class Mediator : MonoBehaviour
 	{
-		public virtual void PreRegister()
-		{
-		}
-
 		public virtual void OnRegister()
 		{
 		}

@@ -1,5 +1,4 @@
 // Part of the replacement for StrangeIoC: written from how the Kast configurator calls it.
-using System;
 using strange.extensions.context.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using UnityEngine;
@@ -13,14 +12,7 @@ namespace strange.extensions.mediation.impl
 	/// </summary>
 	public class View : MonoBehaviour
 	{
-		[NonSerialized]
 		internal bool registeredWithContext;
-
-		[NonSerialized]
-		internal Context context;
-
-		[NonSerialized]
-		internal Mediator mediator;
 
 		protected virtual void Awake()
 		{
@@ -30,14 +22,6 @@ namespace strange.extensions.mediation.impl
 		protected virtual void Start()
 		{
 			RegisterWithContext();
-		}
-
-		protected virtual void OnDestroy()
-		{
-			if (context != null)
-			{
-				context.RemoveView(this);
-			}
 		}
 
 		private void RegisterWithContext()

@@ -9,11 +9,7 @@ namespace strange.extensions.dispatcher.eventdispatcher.api
 
 	public interface IEvent
 	{
-		object type { get; set; }
-
-		object target { get; set; }
-
-		object data { get; set; }
+		object data { get; }
 	}
 
 	public interface IEventDispatcher : IDispatcher

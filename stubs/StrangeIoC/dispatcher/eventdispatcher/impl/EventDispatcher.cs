@@ -44,8 +44,7 @@ namespace strange.extensions.dispatcher.eventdispatcher.impl
 
 		public void Dispatch(object eventType, object data)
 		{
-			CheckType(eventType);
-			IEvent evt = new DispatchedEvent(eventType, this, data);
+			IEvent evt = new DispatchedEvent(data);
 			if (triggerable != null)
 			{
 				triggerable.Trigger(eventType, evt);
@@ -71,7 +70,6 @@ namespace strange.extensions.dispatcher.eventdispatcher.impl
 
 		private void Add(object evt, Delegate callback)
 		{
-			CheckType(evt);
 			List<Delegate> list;
 			if (!listeners.TryGetValue(evt, out list))
 			{
@@ -86,36 +84,21 @@ namespace strange.extensions.dispatcher.eventdispatcher.impl
 
 		private void Remove(object evt, Delegate callback)
 		{
-			CheckType(evt);
 			List<Delegate> list;
 			if (listeners.TryGetValue(evt, out list))
 			{
 				list.Remove(callback);
 			}
 		}
-
-		private static void CheckType(object eventType)
-		{
-			if (eventType == null)
-			{
-				throw new DispatcherException("EventDispatcher: an event type must not be null");
-			}
-		}
 	}
 
 	public class DispatchedEvent : IEvent
 	{
-		public DispatchedEvent(object type, object target, object data)
+		public DispatchedEvent(object data)
 		{
-			this.type = type;
-			this.target = target;
 			this.data = data;
 		}
 
-		public object type { get; set; }
-
-		public object target { get; set; }
-
-		public object data { get; set; }
+		public object data { get; private set; }
 	}
 }
