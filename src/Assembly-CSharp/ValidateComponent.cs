@@ -3,8 +3,8 @@ using UnityEngine;
 namespace kastconfigurator
 {
 	/// <summary>
-	/// Shows a check: selected 0 nothing, 1 ok, 2 error (on a SpriteRenderer and a TextMesh of its
-	/// object or children, when there are).
+	/// Shows a check: selected 0 nothing, 1 ok, 2 error (on a TextMesh of its object or children, when
+	/// there is one).
 	/// </summary>
 	public class ValidateComponent : MonoBehaviour
 	{
@@ -12,13 +12,6 @@ namespace kastconfigurator
 
 		void Update()
 		{
-			SpriteRenderer sprite = GetComponentInChildren<SpriteRenderer>();
-			if (sprite != null)
-			{
-				sprite.enabled = selected != 0;
-				sprite.color = (selected == 2) ? Color.red : Color.green;
-			}
-
 			TextMesh textMesh = GetComponentInChildren<TextMesh>();
 			if (textMesh != null)
 			{

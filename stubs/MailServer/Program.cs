@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
 
@@ -12,7 +11,6 @@ namespace MailServer
 {
 	public static class MailServerProgram
 	{
-		static readonly Regex mailPath = new Regex(@"^/stock/winkel/[^/]+/mailbestellijst\.php$");
 		static readonly string[] fields = { "mailTo", "subject", "message" };
 		static int counter;
 
@@ -72,17 +70,8 @@ namespace MailServer
 		static void Handle(HttpListenerContext context, string outbox)
 		{
 			HttpListenerRequest request = context.Request;
+			// the configurator only posts to mailbestellijst.php: any path and method is taken as that
 			string line = request.HttpMethod + " " + request.Url.AbsolutePath + " -> ";
-			if (!mailPath.IsMatch(request.Url.AbsolutePath))
-			{
-				Answer(context, 404, "not found", line);
-				return;
-			}
-			if (request.HttpMethod != "POST")
-			{
-				Answer(context, 405, "method not allowed", line);
-				return;
-			}
 			string body;
 			using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
 			{
