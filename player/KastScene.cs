@@ -1,6 +1,6 @@
 // The player's part of the Unity player: it lays out the scene objects that the configurator's code
 // finds or is wired to (the Unity scene is not in the project), with the root ViewGO inactive until all is laid.
-using System.Collections.Generic;
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,61 +12,58 @@ namespace kastconfigurator.player
 		public static GameObject Build()
 		{
 			EngineHost.Reset();
-			List<GameObject> roots = new List<GameObject>();
 
-			Camera mainCamera = NewCamera("Main Camera", null, roots);
+			Camera mainCamera = NewCamera("Main Camera");
 			mainCamera.gameObject.tag = "MainCamera";
 			mainCamera.cullingMask = ~(1 << LayerMask.NameToLayer("Deuren"));
 			mainCamera.transform.localPosition = new Vector3(0, 1.5f, -9.3f);
 
-			Camera matenCam = NewCamera("MatenCam", null, roots);
+			Camera matenCam = NewCamera("MatenCam");
 			matenCam.gameObject.tag = "matenCam";
 			matenCam.enabled = false;
 
 			foreach (string name in new string[] { "Screenshot_Cam_outside", "Screenshot_Cam_inside" })
 			{
-				Camera cam = NewCamera(name, null, roots);
+				Camera cam = NewCamera(name);
 				cam.targetTexture = new RenderTexture(480, 270, 24);
 				cam.gameObject.AddComponent<ScrShotfollowCam>();
 			}
 
-			Camera introCamera = NewCamera("Intro_Camera", null, roots);
+			Camera introCamera = NewCamera("Intro_Camera");
 			introCamera.gameObject.AddComponent<CameraAspectComponent>();
-			NewCamera("UI Camera", null, roots).gameObject.AddComponent<CameraSizeFollow>();
+			NewCamera("UI Camera").gameObject.AddComponent<CameraSizeFollow>();
 
-			Transform viewTarget = NewObject("ViewTarget", null, roots).transform;
+			Transform viewTarget = new GameObject("ViewTarget").transform;
 			viewTarget.localPosition = new Vector3(0, 1.5f, 0);
-			Transform topCam = NewObject("TopCam", null, roots).transform;
+			Transform topCam = new GameObject("TopCam").transform;
 			topCam.localPosition = new Vector3(0, 6, -4);
 
-			TextMesh version = NewTextMesh(NewObject("Version", null, roots));
-			version.gameObject.AddComponent<versionnr>();
+			new GameObject("Version", typeof(MeshRenderer), typeof(TextMesh), typeof(versionnr));
 
-			GameObject light = NewObject("LightCAM_Controls", null, roots);
-			light.AddComponent<LightBehaviour>().DirLight = NewObject("Directional Light", light.transform, null).AddComponent<Light>();
-			light.GetComponent<LightBehaviour>().DirLight.intensity = 1;
+			GameObject light = new GameObject("LightCAM_Controls");
+			light.AddComponent<LightBehaviour>().DirLight = NewObject("Directional Light", light.transform).AddComponent<Light>();
 
-			GameObject viewGO = NewObject("ViewGO", null, null);
+			GameObject viewGO = new GameObject("ViewGO");
 			viewGO.SetActive(false);
 			viewGO.AddComponent<KastConfiguratorProjectRoot>();
 
-			GameObject kast3D = NewObject("Kast3DView", viewGO.transform, null);
+			GameObject kast3D = NewObject("Kast3DView", viewGO.transform);
 			CentreerKastInView centreer = kast3D.AddComponent<CentreerKastInView>();
 			kast3D.AddComponent<Kast3DView>();
 
-			GameObject kamer = NewObject("Kamer", null, roots);
+			GameObject kamer = new GameObject("Kamer");
 			KamerView kamerView = kamer.AddComponent<KamerView>();
 			kamerView.kastdiepte = centreer;
 			kamerView.Kamer = kamer.transform;
-			kamerView.muur_achter = NewObject("Achtermuur", kamer.transform, null).transform;
-			kamerView.muur_links = NewObject("Linkermuur", kamer.transform, null).transform;
-			kamerView.muur_rechts = NewObject("Rechtermuur", kamer.transform, null).transform;
+			kamerView.muur_achter = NewObject("Achtermuur", kamer.transform).transform;
+			kamerView.muur_links = NewObject("Linkermuur", kamer.transform).transform;
+			kamerView.muur_rechts = NewObject("Rechtermuur", kamer.transform).transform;
 
-			NewObject("ToggleButtonMover", null, roots).AddComponent<ToggleButtonMoveBehaviour>().currentKastWidth = centreer;
+			new GameObject("ToggleButtonMover").AddComponent<ToggleButtonMoveBehaviour>().currentKastWidth = centreer;
 
 			Slider slider = BuildMainView(viewGO.transform, mainCamera);
 
-			GameObject cameraManager = NewObject("CameraManager", viewGO.transform, null);
+			GameObject cameraManager = NewObject("CameraManager", viewGO.transform);
 			cameraManager.AddComponent<CameraManager>().setangle = slider;
 			CameraView cameraView = cameraManager.AddComponent<CameraView>();
 			cameraView.target = viewTarget;
@@ -75,24 +72,20 @@ namespace kastconfigurator.player
 
 			BuildSelectorView(viewGO.transform);
 			// after SelectorView: its mediator picks the selected part before EditorMediator draws on a state change
-			NewObject("EditorView", viewGO.transform, null).AddComponent<EditorView>();
+			NewObject("EditorView", viewGO.transform).AddComponent<EditorView>();
 			BuildIntroView(viewGO.transform);
 			BuildInstructionView(viewGO.transform);
 			BuildKastListView(viewGO.transform, mainCamera);
 			BuildMatenView(viewGO.transform);
 			BuildLanguageView(viewGO.transform);
 
-			foreach (GameObject root in roots)
-			{
-				root.SetActive(true);
-			}
 			viewGO.SetActive(true);
 			return viewGO;
 		}
 
 		static Slider BuildMainView(Transform parent, Camera mainCamera)
 		{
-			GameObject go = NewObject("MainView", parent, null);
+			GameObject go = NewObject("MainView", parent);
 			MainView view = go.AddComponent<MainView>();
 			view.mainCamera = mainCamera;
 			view.lichtButton = NewButton("ToggleLichtButton", go.transform);
@@ -113,24 +106,23 @@ namespace kastconfigurator.player
 			view.byHeight200m = NewButton("ByHeight200m", go.transform);
 			view.byHeight230m = NewButton("ByHeight230m", go.transform);
 
-			view.CameraSlider = NewObject("CameraSlider", go.transform, null);
+			view.CameraSlider = NewObject("CameraSlider", go.transform);
 			Slider slider = view.CameraSlider.AddComponent<Slider>();
-			slider.minValue = 0;
 			slider.maxValue = 8;
 			slider.wholeNumbers = true;
 			slider.value = 4;
 
-			view.dimmer = NewObject("Dimmer", go.transform, null);
+			view.dimmer = NewObject("Dimmer", go.transform);
 			view.emailVal = NewCheck("EmailVal", go.transform);
 			view.emailSuc = NewCheck("EmailSuc", go.transform);
 
-			GameObject emailGO = NewObject("EmailVeld", go.transform, null);
+			GameObject emailGO = NewObject("EmailVeld", go.transform);
 			EmailAdresBox email = emailGO.AddComponent<EmailAdresBox>();
 			view.emailVeld = email;
 			email.Cam = mainCamera;
-			email.email = NewObject("EmailPositie", emailGO.transform, null).transform;
+			email.email = NewObject("EmailPositie", emailGO.transform).transform;
 			email.email.localPosition = new Vector3(704, 418, 0);
-			email.validEmail = NewObject("EmailFoutPositie", emailGO.transform, null).transform;
+			email.validEmail = NewObject("EmailFoutPositie", emailGO.transform).transform;
 			email.validEmail.localPosition = new Vector3(704, 470, 0);
 			email.enabled = false;
 			return slider;
@@ -138,7 +130,7 @@ namespace kastconfigurator.player
 
 		static void BuildSelectorView(Transform parent)
 		{
-			GameObject go = NewObject("SelectorView", parent, null);
+			GameObject go = NewObject("SelectorView", parent);
 			SelectorView view = go.AddComponent<SelectorView>();
 			view.leftArrowButton = NewButton("LeftArrowButton", go.transform);
 			view.leftArrowButton.gameObject.AddComponent<Animator>();
@@ -147,7 +139,7 @@ namespace kastconfigurator.player
 			view.leftArrowButton_off = NewButton("LeftArrowButtonOff", go.transform);
 			view.rightArrowButton_off = NewButton("RightArrowButtonOff", go.transform);
 
-			Transform bar = NewObject("SelectorBarButtons", go.transform, null).transform;
+			Transform bar = NewObject("SelectorBarButtons", go.transform).transform;
 			ButtonComponent[] select = new ButtonComponent[5];
 			for (int i = 0; i < 5; i++)
 			{
@@ -162,19 +154,17 @@ namespace kastconfigurator.player
 			view.butSelect5 = select[4];
 
 			GameObject item = new GameObject("SelectorItem");
-			item.SetActive(false);
 			SelectorItem selectorItem = item.AddComponent<SelectorItem>();
 			selectorItem.selectorLabel = NewTextMesh("selectorLabel", item.transform);
-			selectorItem.selectorThumb = NewObject("selectorThumb", item.transform, null).AddComponent<SpriteRenderer>();
-			selectorItem.selectActive = NewObject("selectActive", item.transform, null).AddComponent<SpriteRenderer>();
-			item.SetActive(true);
+			selectorItem.selectorThumb = NewObject("selectorThumb", item.transform).AddComponent<SpriteRenderer>();
+			selectorItem.selectActive = NewObject("selectActive", item.transform).AddComponent<SpriteRenderer>();
 			EngineHost.MakeAsset(item);
 			view.selectorItemPrefab = selectorItem;
 		}
 
 		static void BuildIntroView(Transform parent)
 		{
-			GameObject go = NewObject("IntroView", parent, null);
+			GameObject go = NewObject("IntroView", parent);
 			IntroView view = go.AddComponent<IntroView>();
 			view.startButton = NewButton("butStart", go.transform);
 			view.startTitelText = NewText("introTitel", go.transform);
@@ -185,18 +175,18 @@ namespace kastconfigurator.player
 			view.footerStap2ToelichtingText = NewText("introStap2Toelichting", go.transform);
 			view.footerStap3TitelText = NewText("introStap3Titel", go.transform);
 			view.footerStap3ToelichtingText = NewText("introStap3Toelichting", go.transform);
-			view.introGFX_mensen = NewObject("IntroMensen", go.transform, null);
-			NewObject("IntroWhiteOverlay", go.transform, null).AddComponent<IntroWhiteOverlay>();
+			view.introGFX_mensen = NewObject("IntroMensen", go.transform);
+			NewObject("IntroWhiteOverlay", go.transform).AddComponent<IntroWhiteOverlay>();
 		}
 
 		static void BuildInstructionView(Transform parent)
 		{
-			GameObject go = NewObject("InstructionView", parent, null);
+			GameObject go = NewObject("InstructionView", parent);
 			InstructionView view = go.AddComponent<InstructionView>();
 			view.titelText = NewText("instructieTitel", go.transform);
 			view.subtitelText = NewText("instructieSubtitel", go.transform);
 			view.instructieText = NewText("instructieTekst", go.transform);
-			view.footerGO = NewObject("InstructieFooter", go.transform, null);
+			view.footerGO = NewObject("InstructieFooter", go.transform);
 			view.footerStap1TitelText = NewText("instructieStap1Titel", view.footerGO.transform);
 			view.footerStap1ToelichtingText = NewText("instructieStap1Toelichting", view.footerGO.transform);
 			view.footerStap2TitelText = NewText("instructieStap2Titel", view.footerGO.transform);
@@ -205,26 +195,26 @@ namespace kastconfigurator.player
 
 		static void BuildKastListView(Transform parent, Camera mainCamera)
 		{
-			GameObject go = NewObject("KastListView", parent, null);
+			GameObject go = NewObject("KastListView", parent);
 			KastListView view = go.AddComponent<KastListView>();
 			view.Cam = mainCamera;
-			view.topL = NewObject("topL", go.transform, null).transform;
+			view.topL = NewObject("topL", go.transform).transform;
 			view.topL.localPosition = new Vector3(940, 40, 0);
-			view.topR = NewObject("topR", go.transform, null).transform;
+			view.topR = NewObject("topR", go.transform).transform;
 			view.topR.localPosition = new Vector3(540, 40, 0);
-			view.botL = NewObject("botL", go.transform, null).transform;
+			view.botL = NewObject("botL", go.transform).transform;
 			view.botL.localPosition = new Vector3(940, 440, 0);
-			view.botR = NewObject("botR", go.transform, null).transform;
+			view.botR = NewObject("botR", go.transform).transform;
 			view.botR.localPosition = new Vector3(540, 440, 0);
-			view.prijs = NewObject("prijs", go.transform, null).transform;
+			view.prijs = NewObject("prijs", go.transform).transform;
 			view.prijs.localPosition = new Vector3(800, 460, 0);
-			view.totaal = NewObject("totaal", go.transform, null).transform;
+			view.totaal = NewObject("totaal", go.transform).transform;
 			view.totaal.localPosition = new Vector3(540, 460, 0);
 		}
 
 		static void BuildMatenView(Transform parent)
 		{
-			GameObject go = NewObject("MatenView", parent, null);
+			GameObject go = NewObject("MatenView", parent);
 			MatenView view = go.AddComponent<MatenView>();
 			view.meetlint_x = NewRuler("meetlint_x", go.transform);
 			view.meetlint_y = NewRuler("meetlint_y", go.transform);
@@ -237,7 +227,7 @@ namespace kastconfigurator.player
 
 		static void BuildLanguageView(Transform parent)
 		{
-			GameObject go = NewObject("LanguageView", parent, null);
+			GameObject go = NewObject("LanguageView", parent);
 			LanguageView view = go.AddComponent<LanguageView>();
 			view.toNederlandsButton = NewLangButton("LangNederlandsButton", go.transform);
 			view.toDeutschButton = NewLangButton("LangDeutschButton", go.transform);
@@ -245,32 +235,22 @@ namespace kastconfigurator.player
 			view.toFrancaisButton = NewLangButton("LangFrancaisButton", go.transform);
 		}
 
-		static GameObject NewObject(string name, Transform parent, List<GameObject> roots)
+		static GameObject NewObject(string name, Transform parent, params Type[] components)
 		{
-			GameObject go = new GameObject(name);
-			if (roots != null)
-			{
-				go.SetActive(false);
-				roots.Add(go);
-			}
-			if (parent != null)
-			{
-				go.transform.SetParent(parent, false);
-			}
+			GameObject go = new GameObject(name, components);
+			go.transform.SetParent(parent, false);
 			return go;
 		}
 
-		static Camera NewCamera(string name, Transform parent, List<GameObject> roots)
+		static Camera NewCamera(string name)
 		{
-			return NewObject(name, parent, roots).AddComponent<Camera>();
+			return new GameObject(name).AddComponent<Camera>();
 		}
 
 		// a button as the scene's: sprite, 2D collider and a label child whose text the button keeps up to date
 		static ButtonComponent NewButton(string name, Transform parent)
 		{
-			GameObject go = NewObject(name, parent, null);
-			go.AddComponent<SpriteRenderer>();
-			go.AddComponent<BoxCollider2D>();
+			GameObject go = NewObject(name, parent, typeof(SpriteRenderer), typeof(BoxCollider2D));
 			NewTextMesh("label", go.transform);
 			return go.AddComponent<ButtonComponent>();
 		}
@@ -278,27 +258,19 @@ namespace kastconfigurator.player
 		// a text as the scene's: a TextMesh with the MeshRenderer it requires
 		static TextMesh NewTextMesh(string name, Transform parent)
 		{
-			return NewTextMesh(NewObject(name, parent, null));
+			return NewObject(name, parent, typeof(MeshRenderer), typeof(TextMesh)).GetComponent<TextMesh>();
 		}
 
-		static TextMesh NewTextMesh(GameObject go)
-		{
-			go.AddComponent<MeshRenderer>();
-			return go.AddComponent<TextMesh>();
-		}
-
+		// a language button: as a button, without label
 		static LangButtonComponent NewLangButton(string name, Transform parent)
 		{
-			GameObject go = NewObject(name, parent, null);
-			go.AddComponent<SpriteRenderer>();
-			go.AddComponent<BoxCollider2D>();
-			return go.AddComponent<LangButtonComponent>();
+			return NewObject(name, parent, typeof(SpriteRenderer), typeof(BoxCollider2D)).AddComponent<LangButtonComponent>();
 		}
 
 		// a check mark: its text shows OK or X
 		static ValidateComponent NewCheck(string name, Transform parent)
 		{
-			GameObject go = NewObject(name, parent, null);
+			GameObject go = NewObject(name, parent);
 			NewTextMesh("label", go.transform);
 			return go.AddComponent<ValidateComponent>();
 		}
@@ -311,8 +283,7 @@ namespace kastconfigurator.player
 
 		static Image NewRuler(string name, Transform parent)
 		{
-			GameObject go = NewObject(name, parent, null);
-			go.AddComponent<RectTransform>();
+			GameObject go = NewObject(name, parent, typeof(RectTransform));
 			go.AddComponent<meet_component>();
 			NewTextMesh("label", go.transform);
 			return go.AddComponent<Image>();

@@ -15,9 +15,7 @@ namespace kastconfigurator.player
 
 		public static void Main(string[] args)
 		{
-			KastScene.Build();
-			EngineHost.ExternalCallHandler = ExternalCall;
-			EngineHost.RunFrame();
+			Start();
 			Console.WriteLine(HELP);
 			string line;
 			while ((line = Console.ReadLine()) != null)
@@ -34,18 +32,19 @@ namespace kastconfigurator.player
 			}
 		}
 
-		// the page's part of Application.ExternalCall: printString opens the print window with the html
-		public static void ExternalCall(string functionName, object[] args)
+		// the configurator on its intro screen: the scene, the page's ExternalCall, the first frame
+		public static void Start()
 		{
-			if (functionName == "printString")
-			{
-				File.WriteAllText("printString.html", (string)args[0]);
-				Console.WriteLine("printString: written to printString.html");
-			}
-			else
-			{
-				Console.WriteLine("ExternalCall " + functionName);
-			}
+			KastScene.Build();
+			EngineHost.ExternalCallHandler = ExternalCall;
+			EngineHost.RunFrame();
+		}
+
+		// the page's part of Application.ExternalCall (the project calls only printString): the print window's html to a file
+		static void ExternalCall(string functionName, object[] args)
+		{
+			File.WriteAllText("printString.html", (string)args[0]);
+			Console.WriteLine("printString: written to printString.html");
 		}
 
 		// one command of the user; every command runs at least one frame
@@ -62,38 +61,35 @@ namespace kastconfigurator.player
 					if (go == null)
 					{
 						Console.WriteLine("no active object " + parts[0] + " (" + n + ")");
-						break;
 					}
-					if (!EngineHost.Click(go))
+					else if (!EngineHost.Click(go))
 					{
 						Console.WriteLine(parts[0] + " cannot be clicked now");
 					}
-					EngineHost.RunFrame();
 					break;
 				case "gui":
 					string[] xy = rest.Split(' ');
 					EngineHost.ClickGui(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
-					EngineHost.RunFrame();
 					break;
 				case "type":
 					EngineHost.Type(rest);
-					EngineHost.RunFrame();
 					break;
 				case "wait":
 					EngineHost.RunFrames(float.Parse(rest, CultureInfo.InvariantCulture));
-					break;
+					return;
 				case "screen":
 					EngineHost.RunFrame();
-					Console.Write(Screen());
-					break;
+					Console.Write(ScreenText());
+					return;
 				default:
 					Console.WriteLine(HELP);
 					break;
 			}
+			EngineHost.RunFrame();
 		}
 
 		// the n-th active object with that name, or at that path (A/B/C)
-		public static GameObject FindActive(string nameOrPath, int n)
+		static GameObject FindActive(string nameOrPath, int n)
 		{
 			string[] path = nameOrPath.Split('/');
 			List<GameObject> found = new List<GameObject>();
@@ -133,7 +129,7 @@ namespace kastconfigurator.player
 		}
 
 		// what the screen shows: the active objects with their texts, then the IMGUI of the last frame
-		public static string Screen()
+		static string ScreenText()
 		{
 			StringBuilder sb = new StringBuilder();
 			foreach (GameObject root in EngineHost.SceneRoots)

@@ -10,9 +10,7 @@ namespace UnityEngine
 	{
 		public float fieldOfView = 60;
 		public float orthographicSize = 5;
-		public bool orthographic;
 		public int cullingMask = -1;
-		public float depth;
 		public RenderTexture targetTexture;
 
 		// Nothing is drawn.
@@ -20,10 +18,10 @@ namespace UnityEngine
 		{
 		}
 
-		// Plain mapping: world x, y are the screen x, y; z is the depth in front of the camera.
+		// Plain mapping: world x, y are the screen x, y (the project reads no z).
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
-			return new Vector3(position.x, position.y, Vector3.Dot(position - transform.position, transform.forward));
+			return new Vector3(position.x, position.y);
 		}
 
 		public Vector3 ScreenToViewportPoint(Vector3 position)
@@ -95,7 +93,6 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center = Vector3.zero;
 		public Vector3 size = Vector3.one;
 	}
 
@@ -109,14 +106,12 @@ namespace UnityEngine
 
 	public class BoxCollider2D : Collider2D
 	{
-		public Vector2 size = Vector2.one;
 	}
 
 	public class Light : Behaviour
 	{
 		public float intensity = 1;
 		public float shadowStrength = 1;
-		public Color color = Color.white;
 	}
 
 	public class Animator : Behaviour
@@ -163,7 +158,6 @@ namespace UnityEngine
 		}
 
 		public byte[] bytes { get { return (byte[])data.Clone(); } }
-		public string text { get { return Encoding.UTF8.GetString(data); } }
 	}
 
 	public class Texture : Object
@@ -178,13 +172,11 @@ namespace UnityEngine
 	public class RenderTexture : Texture
 	{
 		public static RenderTexture active;
-		public int depth;
 
 		public RenderTexture(int width, int height, int depth)
 		{
 			this.width = width;
 			this.height = height;
-			this.depth = depth;
 		}
 	}
 

@@ -5,11 +5,7 @@ namespace UnityEngine
 {
 	public class GUIStyle
 	{
-		public string name = string.Empty;
 		public int fontSize;
-		public bool wordWrap;
-		public bool richText;
-		public Color textColor = Color.black;
 	}
 
 	public sealed class GUISettings
@@ -25,10 +21,6 @@ namespace UnityEngine
 	{
 		readonly GUISettings guiSettings = new GUISettings();
 
-		public GUIStyle label = new GUIStyle();
-		public GUIStyle box = new GUIStyle();
-		public GUIStyle button = new GUIStyle();
-		public GUIStyle textField = new GUIStyle();
 		public GUISettings settings { get { return guiSettings; } }
 	}
 
@@ -38,11 +30,6 @@ namespace UnityEngine
 		public string Kind;
 		public Rect Rect;
 		public string Text;
-
-		public override string ToString()
-		{
-			return Kind + " " + Rect + " \"" + Text + "\"";
-		}
 	}
 
 	public static class GUI
@@ -154,16 +141,7 @@ namespace UnityEngine
 			string result = text ?? string.Empty;
 			if (focused == key && typed.Length > 0)
 			{
-				foreach (char ch in typed)
-				{
-					if (ch == '\b')
-					{
-						if (result.Length > 0)
-							result = result.Substring(0, result.Length - 1);
-					}
-					else
-						result += ch;
-				}
+				result += typed;
 				typed = string.Empty;
 			}
 			if (maxLength >= 0 && result.Length > maxLength)

@@ -11,13 +11,7 @@ namespace UnityEngine
 	// tests. Unity itself does not have this class (nor GuiControl, what it reports of the GUI).
 	public static class EngineHost
 	{
-		const float FrameTime = 0.02f;
-
-		sealed class PendingDestroy
-		{
-			public Object target;
-			public float due;
-		}
+		internal const float FrameTime = 0.02f;
 
 		sealed class PendingInvoke
 		{
@@ -27,15 +21,14 @@ namespace UnityEngine
 		}
 
 		static readonly List<GameObject> roots = new List<GameObject>();
-		static readonly List<PendingDestroy> destroys = new List<PendingDestroy>();
+		static readonly List<GameObject> destroys = new List<GameObject>();
 		static readonly List<PendingInvoke> invokes = new List<PendingInvoke>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
-		internal static GameObject constructingFor;
 		internal static int frameCount;
 		internal static float time;
 
-		// What Application.ExternalCall calls (when null the call is only logged).
+		// What Application.ExternalCall calls: the web page's part, set by the host.
 		public static Action<string, object[]> ExternalCallHandler;
 
 		// An empty scene: time and frame count back to 0 (loaded resources stay cached).
@@ -48,10 +41,8 @@ namespace UnityEngine
 			invokes.Clear();
 			coroutines.Clear();
 			GUI.ResetAll();
-			ExternalCallHandler = null;
 			frameCount = 0;
 			time = 0;
-			Input.mousePosition = new Vector3(Screen.width / 2f, Screen.height / 2f, 0);
 			RenderTexture.active = null;
 		}
 
@@ -91,7 +82,7 @@ namespace UnityEngine
 			GUI.pendingClick = new Vector2(x, y);
 		}
 
-		// Keys typed into the focused GUI.TextField (delivered in the next OnGUI pass; '\b' deletes).
+		// Keys typed into the focused GUI.TextField (delivered in the next OnGUI pass).
 		public static void Type(string text)
 		{
 			GUI.typed += text;
@@ -149,14 +140,10 @@ namespace UnityEngine
 			}
 			GUI.EndPass();
 			RunCoroutines(true);
-			foreach (PendingDestroy d in destroys.ToArray())
-			{
-				if (time >= d.due)
-				{
-					destroys.Remove(d);
-					DestroyNow(d.target);
-				}
-			}
+			GameObject[] destroyed = destroys.ToArray();
+			destroys.Clear();
+			foreach (GameObject go in destroyed)
+				DestroyNow(go);
 		}
 
 		static bool Runs(MonoBehaviour b)
@@ -221,9 +208,8 @@ namespace UnityEngine
 
 		internal static GameObject Find(string name)
 		{
-			bool rootOnly = name.StartsWith("/");
-			string[] parts = name.TrimStart('/').Split('/');
-			foreach (GameObject go in rootOnly ? roots.FindAll(r => r.activeInHierarchy) : ActiveObjects())
+			string[] parts = name.Split('/');
+			foreach (GameObject go in ActiveObjects())
 			{
 				if (go.name != parts[0])
 					continue;
@@ -242,17 +228,7 @@ namespace UnityEngine
 		{
 			if (!typeof(Component).IsAssignableFrom(type) || type.IsAbstract)
 				throw new ArgumentException("AddComponent: " + type + " is not a component type");
-			GameObject previous = constructingFor;
-			constructingFor = go;
-			Component c;
-			try
-			{
-				c = (Component)Activator.CreateInstance(type, true);
-			}
-			finally
-			{
-				constructingFor = previous;
-			}
+			Component c = (Component)Activator.CreateInstance(type, true);
 			c.owner = go;
 			FillSerialized(c);
 			go.components.Add(c);
@@ -281,28 +257,7 @@ namespace UnityEngine
 
 		static bool Serialized(FieldInfo f)
 		{
-			return !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true));
-		}
-
-		internal static RectTransform MakeRectTransform(GameObject go)
-		{
-			Transform old = go.transform;
-			if (old is RectTransform)
-				return (RectTransform)old;
-			RectTransform rt = (RectTransform)NewComponent(go, typeof(RectTransform));
-			go.components.Remove(rt);
-			rt.CopyFrom(old);
-			rt.awoken = old.awoken;
-			go.components[0] = rt;
-			if (old.parentTransform != null)
-			{
-				List<Transform> siblings = old.parentTransform.children;
-				siblings[siblings.IndexOf(old)] = rt;
-			}
-			foreach (Transform child in rt.children)
-				child.parentTransform = rt;
-			old.destroyed = true;
-			return rt;
+			return f.IsPublic && !f.IsInitOnly;
 		}
 
 		internal static void AwakeTree(GameObject go)
@@ -393,64 +348,34 @@ namespace UnityEngine
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner)
-		{
-			foreach (Coroutine co in coroutines.ToArray())
-			{
-				if (co.owner == owner)
-				{
-					co.done = true;
-					coroutines.Remove(co);
-				}
-			}
-		}
-
+		// runs the coroutine to its next yield: a WWW, a WaitForEndOfFrame, or anything else for the next frame
 		static void Step(Coroutine co)
 		{
-			while (true)
+			bool more;
+			try
 			{
-				bool more;
-				try
-				{
-					more = co.routine.MoveNext();
-				}
-				catch (Exception e)
-				{
-					Debug.LogError(e);
-					more = false;
-				}
-				if (!more)
-				{
-					co.done = true;
-					coroutines.Remove(co);
-					// as in Unity, a coroutine waiting for this one goes on at once
-					foreach (Coroutine waiting in coroutines.ToArray())
-					{
-						if (waiting.waitingFor == co && !waiting.done)
-							Step(waiting);
-					}
-					return;
-				}
-				object yielded = co.routine.Current;
-				if (yielded is IEnumerator)
-					yielded = StartCoroutine(co.owner, (IEnumerator)yielded);
-				if (yielded is Coroutine && ((Coroutine)yielded).done)
-					continue;
-				co.waitingFor = yielded;
-				co.yieldFrame = frameCount;
+				more = co.routine.MoveNext();
+			}
+			catch (Exception e)
+			{
+				Debug.LogError(e);
+				more = false;
+			}
+			if (!more)
+			{
+				coroutines.Remove(co);
 				return;
 			}
+			co.waitingFor = co.routine.Current;
+			co.yieldFrame = frameCount;
 		}
 
 		static void RunCoroutines(bool endOfFrame)
 		{
 			foreach (Coroutine co in coroutines.ToArray())
 			{
-				if (co.done)
-					continue;
 				if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy)
 				{
-					co.done = true;
 					coroutines.Remove(co);
 					continue;
 				}
@@ -460,8 +385,6 @@ namespace UnityEngine
 					ready = endOfFrame && w is WaitForEndOfFrame;
 				else if (w is WWW)
 					ready = ((WWW)w).WaitDone(FrameTime);
-				else if (w is Coroutine)
-					ready = ((Coroutine)w).done;
 				else
 					ready = co.yieldFrame < frameCount;
 				if (ready)
@@ -471,42 +394,27 @@ namespace UnityEngine
 
 		// ---- destroying ----
 
-		internal static void ScheduleDestroy(Object obj, float delay)
+		// at the end of the frame
+		internal static void ScheduleDestroy(GameObject go)
 		{
-			if (!Object.IsNull(obj))
-				destroys.Add(new PendingDestroy { target = obj, due = time + delay });
+			if (!Object.IsNull(go))
+				destroys.Add(go);
 		}
 
-		static void DestroyNow(Object obj)
+		static void DestroyNow(GameObject go)
 		{
-			if (obj.destroyed)
+			if (go.destroyed)
 				return;
-			GameObject go = obj as GameObject;
-			Component c = obj as Component;
-			if (go != null)
+			foreach (GameObject g in AllObjects(new GameObject[] { go }))
 			{
-				foreach (GameObject g in AllObjects(new GameObject[] { go }))
+				foreach (Component c in g.components.ToArray())
 				{
-					foreach (Component gc in g.components.ToArray())
-					{
-						if (gc.awoken && gc is MonoBehaviour)
-							Send(gc, "OnDestroy");
-					}
+					if (c.awoken && c is MonoBehaviour)
+						Send(c, "OnDestroy");
 				}
-				Detach(go.transform);
-				MarkDestroyed(go);
 			}
-			else if (c is Transform)
-				Debug.LogError("Destroying the transform component is not allowed.");
-			else if (c != null)
-			{
-				if (c.awoken && c is MonoBehaviour)
-					Send(c, "OnDestroy");
-				c.gameObject.components.Remove(c);
-				c.destroyed = true;
-			}
-			else
-				obj.destroyed = true;
+			Detach(go.transform);
+			MarkDestroyed(go);
 		}
 
 		static void MarkDestroyed(GameObject root)
@@ -521,20 +429,10 @@ namespace UnityEngine
 
 		// ---- Instantiate ----
 
-		internal static Object Clone(Object original, Transform parent)
+		// the project instantiates GameObjects and components (their GameObject is cloned)
+		internal static Object Clone(Object original)
 		{
-			GameObject source = original as GameObject;
-			if (source == null && original is Component)
-				source = ((Component)original).gameObject;
-			if (source == null)
-			{
-				Material m = original as Material;
-				if (m == null)
-					throw new NotSupportedException("Instantiate of " + original);
-				Material copy = new Material(m);
-				copy.name = m.name + "(Clone)";
-				return copy;
-			}
+			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
 			GameObject clone = CloneTree(source, map);
 			clone.name = source.name + "(Clone)";
@@ -543,33 +441,24 @@ namespace UnityEngine
 				if (pair.Key is Component && !(pair.Key is Transform))
 					CopyFields((Component)pair.Key, (Component)pair.Value, map);
 			}
-			if (parent == null)
-			{
-				clone.transform.localPosition = source.transform.position;
-				clone.transform.localRotation = source.transform.rotation;
-				SetAsset(clone, false);
-				roots.Add(clone);
-			}
-			else
-			{
-				clone.transform.parentTransform = parent;
-				parent.children.Add(clone.transform);
-				SetAsset(clone, parent.gameObject.isAsset);
-			}
+			clone.transform.localPosition = source.transform.position;
+			clone.transform.localRotation = source.transform.rotation;
+			SetAsset(clone, false);
+			roots.Add(clone);
 			AwakeTree(clone);
 			return original is GameObject ? clone : (Object)map[original];
 		}
 
 		static GameObject CloneTree(GameObject source, Dictionary<object, object> map)
 		{
-			GameObject clone = new GameObject(source.name, true);
+			Transform st = source.transform;
+			GameObject clone = new GameObject(source.name, true, st is RectTransform);
 			clone.tag = source.tag;
 			clone.layer = source.layer;
 			clone.isStatic = source.isStatic;
 			clone.SetActive(source.activeSelf);
 			map[source] = clone;
-			Transform st = source.transform;
-			Transform ct = st is RectTransform ? MakeRectTransform(clone) : clone.transform;
+			Transform ct = clone.transform;
 			ct.localPosition = st.localPosition;
 			ct.localRotation = st.localRotation;
 			ct.localScale = st.localScale;
@@ -588,7 +477,7 @@ namespace UnityEngine
 			return clone;
 		}
 
-		// Public (and [SerializeField]) fields of project classes, all fields of the engine's own components.
+		// Public fields of project classes, all fields of the engine's own components.
 		static void CopyFields(Component source, Component target, Dictionary<object, object> map)
 		{
 			for (Type t = source.GetType(); t != null && t != typeof(Component); t = t.BaseType)
@@ -631,9 +520,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float deltaTime { get { return 0.02f; } }
-		public static float time { get { return EngineHost.time; } }
-		public static int frameCount { get { return EngineHost.frameCount; } }
+		public static float deltaTime { get { return EngineHost.FrameTime; } }
 	}
 
 	public static class Screen
@@ -646,7 +533,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public TouchPhase phase;
 		public Vector2 position;
 		public Vector2 deltaPosition;
@@ -654,8 +540,8 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// Settable by the host (Unity's is read-only); starts at the centre of the screen.
-		public static Vector3 mousePosition = new Vector3(480, 270, 0);
+		// No mouse moves: always at the centre of the screen.
+		public static Vector3 mousePosition { get { return new Vector3(Screen.width / 2f, Screen.height / 2f, 0); } }
 		public static int touchCount { get { return 0; } }
 
 		public static Touch GetTouch(int index)
@@ -671,10 +557,7 @@ namespace UnityEngine
 		// Handed to the host (EngineHost.ExternalCallHandler).
 		public static void ExternalCall(string functionName, params object[] args)
 		{
-			if (EngineHost.ExternalCallHandler != null)
-				EngineHost.ExternalCallHandler(functionName, args);
-			else
-				Debug.Log("Application.ExternalCall " + functionName + " (" + args.Length + " arguments)");
+			EngineHost.ExternalCallHandler(functionName, args);
 		}
 	}
 
@@ -707,8 +590,6 @@ namespace UnityEngine
 		{
 			{ "Default", 0 }, { "TransparentFX", 1 }, { "Ignore Raycast", 2 }, { "Water", 4 }, { "UI", 5 }
 		};
-
-		public int value;
 
 		// Built-in names as in Unity; any other name gets the next free number from 8 up (stable per name).
 		public static int NameToLayer(string layerName)

@@ -1,6 +1,5 @@
 // Part of the stand-in for the Unity engine: vectors, quaternions, Mathf, colours, rects and bounds.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -16,16 +15,6 @@ namespace UnityEngine
 		}
 
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public static Vector2 one { get { return new Vector2(1, 1); } }
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
-		}
 	}
 
 	public struct Vector3
@@ -69,30 +58,16 @@ namespace UnityEngine
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
-		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
-		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
-
-		public override bool Equals(object other) { return other is Vector3 && this == (Vector3)other; }
-		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
 
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Cross(Vector3 a, Vector3 b) { return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
-		public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
-		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
 			t = Mathf.Clamp01(t);
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
 		}
 	}
 
@@ -175,10 +150,6 @@ namespace UnityEngine
 				}
 				return new Vector3(Degrees(ax), Degrees(ay), Degrees(az));
 			}
-			set
-			{
-				this = Euler(value);
-			}
 		}
 
 		static float Degrees(double radians)
@@ -220,29 +191,18 @@ namespace UnityEngine
 			Vector3 t = Vector3.Cross(u, v) * 2;
 			return v + t * q.w + Vector3.Cross(u, t);
 		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
-		}
 	}
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
-		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
-		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : (v > max ? max : v); }
 		public static float Clamp01(float v) { return Clamp(v, 0, 1); }
@@ -264,23 +224,9 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public Color(float r, float g, float b) : this(r, g, b, 1)
-		{
-		}
-
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
-		public static Color red { get { return new Color(1, 0, 0, 1); } }
-		public static Color green { get { return new Color(0, 1, 0, 1); } }
-		public static Color blue { get { return new Color(0, 0, 1, 1); } }
-		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
-		public static Color yellow { get { return new Color(1, 0.92f, 0.016f, 1); } }
 
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-		}
 	}
 
 	public struct Color32
@@ -301,16 +247,6 @@ namespace UnityEngine
 		public static implicit operator Color(Color32 c)
 		{
 			return new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
-		}
-
-		public static implicit operator Color32(Color c)
-		{
-			return new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
-		}
-
-		static byte ToByte(float f)
-		{
-			return (byte)Math.Round(Mathf.Clamp01(f) * 255f);
 		}
 	}
 
@@ -342,22 +278,10 @@ namespace UnityEngine
 		{
 			return p.x >= xMin && p.x < xMax && p.y >= yMin && p.y < yMax;
 		}
-
-		public override string ToString()
-		{
-			return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
-		}
 	}
 
+	// only the type of fields in the project
 	public struct Bounds
 	{
-		public Vector3 center;
-		public Vector3 size;
-
-		public Bounds(Vector3 center, Vector3 size)
-		{
-			this.center = center;
-			this.size = size;
-		}
 	}
 }

@@ -7,17 +7,9 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		static int nextInstanceId;
-
-		readonly int instanceId = ++nextInstanceId;
 		string objectName = string.Empty;
 		internal bool destroyed;
 		public virtual string name { get { return objectName; } set { objectName = value; } }
-
-		public int GetInstanceID()
-		{
-			return instanceId;
-		}
 
 		public override string ToString()
 		{
@@ -31,7 +23,7 @@ namespace UnityEngine
 
 		public override int GetHashCode()
 		{
-			return instanceId;
+			return base.GetHashCode();
 		}
 
 		internal static bool IsNull(Object o)
@@ -61,27 +53,19 @@ namespace UnityEngine
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			return (T)EngineHost.Clone(original, null);
+			return (T)EngineHost.Clone(original);
 		}
 
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)EngineHost.Clone(original, parent);
-		}
-
-		public static Object Instantiate(Object original)
-		{
-			return EngineHost.Clone(original, null);
-		}
-
+		// The project destroys only GameObjects.
 		public static void Destroy(Object obj)
 		{
-			EngineHost.ScheduleDestroy(obj, 0);
+			EngineHost.ScheduleDestroy((GameObject)obj);
 		}
 
+		// t is always 0 in the project: at the end of the frame, as Destroy(obj)
 		public static void Destroy(Object obj, float t)
 		{
-			EngineHost.ScheduleDestroy(obj, t);
+			Destroy(obj);
 		}
 	}
 
@@ -99,21 +83,26 @@ namespace UnityEngine
 		{
 		}
 
-		public GameObject(string name) : this(name, false)
+		// As in Unity: with typeof(RectTransform) among the components its transform is a RectTransform.
+		public GameObject(string name, params Type[] components) : this(name, false, Array.IndexOf(components, typeof(RectTransform)) >= 0)
 		{
+			foreach (Type type in components)
+			{
+				if (type != typeof(RectTransform))
+					AddComponent(type);
+			}
 		}
 
-		internal GameObject(string name, bool asset)
+		internal GameObject(string name, bool asset, bool rectTransform = false)
 		{
 			this.name = name;
 			isAsset = asset;
-			EngineHost.NewComponent(this, typeof(Transform));
+			EngineHost.NewComponent(this, rectTransform ? typeof(RectTransform) : typeof(Transform));
 			if (!asset)
 				EngineHost.AddRoot(this);
 		}
 
 		public Transform transform { get { return (Transform)components[0]; } }
-		public GameObject gameObject { get { return this; } }
 		public string tag { get { return tagName; } set { tagName = value; } }
 		public bool activeSelf { get { return activeFlag; } }
 
@@ -149,8 +138,6 @@ namespace UnityEngine
 
 		public Component AddComponent(Type componentType)
 		{
-			if (componentType == typeof(RectTransform))
-				return EngineHost.MakeRectTransform(this);
 			Component c = EngineHost.NewComponent(this, componentType);
 			if (activeInHierarchy)
 				EngineHost.AwakeComponent(c);
@@ -170,17 +157,6 @@ namespace UnityEngine
 		public T GetComponent<T>()
 		{
 			return (T)(object)GetComponent(typeof(T));
-		}
-
-		public T[] GetComponents<T>()
-		{
-			List<T> found = new List<T>();
-			foreach (Component c in components)
-			{
-				if (c is T)
-					found.Add((T)(object)c);
-			}
-			return found.ToArray();
 		}
 
 		public T GetComponentInChildren<T>()
@@ -212,20 +188,6 @@ namespace UnityEngine
 			}
 			foreach (Transform child in go.transform.children)
 				CollectInChildren(child.gameObject, includeInactive, found);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			for (Transform t = transform; t != null; t = t.parentTransform)
-			{
-				if (t.gameObject.ActiveChain)
-				{
-					T c = t.gameObject.GetComponent<T>();
-					if (c != null)
-						return c;
-				}
-			}
-			return default(T);
 		}
 
 		public static GameObject Find(string name)
@@ -261,18 +223,11 @@ namespace UnityEngine
 
 	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
-	public enum Space { World, Self }
-
 	public class Component : Object
 	{
 		internal GameObject owner;
 		internal bool awoken;
 		internal bool started;
-
-		protected Component()
-		{
-			owner = EngineHost.constructingFor;
-		}
 
 		public GameObject gameObject { get { return owner; } }
 		public Transform transform { get { return owner.transform; } }
@@ -284,19 +239,9 @@ namespace UnityEngine
 			return owner.CompareTag(tag);
 		}
 
-		public Component GetComponent(Type type)
-		{
-			return owner.GetComponent(type);
-		}
-
 		public T GetComponent<T>()
 		{
 			return owner.GetComponent<T>();
-		}
-
-		public T[] GetComponents<T>()
-		{
-			return owner.GetComponents<T>();
 		}
 
 		public T GetComponentInChildren<T>()
@@ -308,22 +253,12 @@ namespace UnityEngine
 		{
 			return owner.GetComponentsInChildren<T>(false);
 		}
-
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			return owner.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			return owner.GetComponentInParent<T>();
-		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentTransform;
-		internal List<Transform> children = new List<Transform>();
+		internal readonly List<Transform> children = new List<Transform>();
 		Vector3 localPos = Vector3.zero;
 		Quaternion localRot = Quaternion.identity;
 		Vector3 localScl = Vector3.one;
@@ -335,9 +270,6 @@ namespace UnityEngine
 		public Vector3 position { get { return parentTransform == null ? localPos : parentTransform.TransformPoint(localPos); } set { localPos = parentTransform == null ? value : parentTransform.InverseTransformPoint(value); } }
 		public Quaternion rotation { get { return parentTransform == null ? localRot : parentTransform.rotation * localRot; } set { localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; } }
 		public Vector3 lossyScale { get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
 
 		public Vector3 TransformPoint(Vector3 p)
 		{
@@ -357,14 +289,10 @@ namespace UnityEngine
 			return b == 0 ? 0 : a / b;
 		}
 
+		// in local space, as Unity's default
 		public void Translate(Vector3 translation)
 		{
-			Translate(translation, Space.Self);
-		}
-
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position = position + (relativeTo == Space.Self ? rotation * translation : translation);
+			position = position + rotation * translation;
 		}
 
 		public void LookAt(Transform target)
@@ -380,11 +308,6 @@ namespace UnityEngine
 		}
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value, true); } }
-
-		public void SetParent(Transform parent)
-		{
-			SetParent(parent, true);
-		}
 
 		public void SetParent(Transform newParent, bool worldPositionStays)
 		{
@@ -444,20 +367,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return new List<Transform>(children).GetEnumerator();
-		}
-
-		internal void CopyFrom(Transform other)
-		{
-			parentTransform = other.parentTransform;
-			children = other.children;
-			localPos = other.localPos;
-			localRot = other.localRot;
-			localScl = other.localScl;
-		}
 	}
 
 	public class RectTransform : Transform
@@ -469,7 +378,6 @@ namespace UnityEngine
 		bool enabledFlag = true;
 
 		public bool enabled { get { return enabledFlag; } set { enabledFlag = value; } }
-		public bool isActiveAndEnabled { get { return enabledFlag && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -479,31 +387,21 @@ namespace UnityEngine
 			return EngineHost.StartCoroutine(this, routine);
 		}
 
-		public void StopAllCoroutines()
-		{
-			EngineHost.StopCoroutines(this);
-		}
-
 		public void Invoke(string methodName, float time)
 		{
 			EngineHost.AddInvoke(this, methodName, time);
 		}
 	}
 
-	public class YieldInstruction
-	{
-	}
-
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal object waitingFor;
 		internal int yieldFrame;
-		internal bool done;
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction
+	public sealed class WaitForEndOfFrame
 	{
 	}
 
@@ -534,15 +432,5 @@ namespace UnityEngine
 		{
 			this.height = height;
 		}
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute
-	{
-	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HideInInspector : Attribute
-	{
 	}
 }

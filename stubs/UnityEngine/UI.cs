@@ -5,8 +5,6 @@ namespace UnityEngine.UI
 {
 	public class Image : MonoBehaviour
 	{
-		public Sprite sprite;
-		public Color color = Color.white;
 	}
 
 	public class Slider : MonoBehaviour

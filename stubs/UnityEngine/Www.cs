@@ -18,7 +18,7 @@ namespace UnityEngine
 
 	// The request starts at once on a background task; a coroutine yielding it resumes once it is done.
 	// The environment variable WWW_BASE_URL, when set, replaces scheme, host and port of the URL.
-	public class WWW : IDisposable
+	public class WWW
 	{
 		static readonly HttpClient client = new HttpClient();
 
@@ -28,18 +28,11 @@ namespace UnityEngine
 		string errorText;
 		Dictionary<string, string> headers = new Dictionary<string, string>();
 
-		public readonly string url;
-
-		public WWW(string url) : this(url, null)
-		{
-		}
-
+		// a POST of the form
 		public WWW(string url, WWWForm form)
 		{
-			this.url = Rebase(url);
-			HttpRequestMessage request = new HttpRequestMessage(form == null ? HttpMethod.Get : HttpMethod.Post, this.url);
-			if (form != null)
-				request.Content = new FormUrlEncodedContent(form.fields);
+			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Rebase(url));
+			request.Content = new FormUrlEncodedContent(form.fields);
 			sending = Task.Run(() => Send(request));
 		}
 
@@ -79,7 +72,6 @@ namespace UnityEngine
 			done = true;
 		}
 
-		public bool isDone { get { return done; } }
 		public string text { get { return done ? responseText : string.Empty; } }
 		public string error { get { return done ? errorText : null; } }
 		public Dictionary<string, string> responseHeaders { get { return done ? headers : new Dictionary<string, string>(); } }
@@ -88,10 +80,6 @@ namespace UnityEngine
 		internal bool WaitDone(float seconds)
 		{
 			return sending.Wait(TimeSpan.FromSeconds(seconds));
-		}
-
-		public void Dispose()
-		{
 		}
 	}
 }

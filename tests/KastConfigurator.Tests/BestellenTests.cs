@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
-using kastconfigurator.player;
 using MailServer;
 using UnityEngine;
 using Xunit;
@@ -65,12 +64,12 @@ namespace kastconfigurator.Tests
 				Speler speler = new Speler().Doe("click butStart", "wait 4", "click butStap2", "wait 4", "click butStap3", "wait 4");
 
 				speler.Doe("type an@address", "click butEmail", "wait 1");
-				Assert.Contains("Ongeldig e-mailadres!", GuiTeksten());
+				Assert.Contains("Ongeldig e-mailadres!", Speler.GuiTeksten());
 				speler.Doe("wait 4.5");
-				Assert.DoesNotContain("Ongeldig e-mailadres!", GuiTeksten());
+				Assert.DoesNotContain("Ongeldig e-mailadres!", Speler.GuiTeksten());
 
 				speler.Doe("type .nl", "click butEmail", "wait 1");
-				Assert.Contains("E-mail verzenden mislukt!", GuiTeksten());
+				Assert.Contains("E-mail verzenden mislukt!", Speler.GuiTeksten());
 				Assert.Equal(2, GameObject.Find("ViewGO/MainView").GetComponent<MainView>().emailSuc.selected);
 			}
 			finally
@@ -83,7 +82,6 @@ namespace kastconfigurator.Tests
 		public void Print_GeeftDezelfdeLijstMetLogoAanDePrintStringVanDePagina()
 		{
 			Speler speler = NaarStap3MetGrepen();
-			EngineHost.ExternalCallHandler = Program.ExternalCall;
 			File.Delete("printString.html");
 
 			speler.Doe("click ByPrintButton", "click butPrint", "wait 1");
@@ -130,11 +128,6 @@ namespace kastconfigurator.Tests
 		static string[] Kolom(string html, string breedte)
 		{
 			return Regex.Matches(html, "width:" + Regex.Escape(breedte) + ";'>([^<]*)</td>").Select(m => m.Groups[1].Value).ToArray();
-		}
-
-		static string[] GuiTeksten()
-		{
-			return EngineHost.GuiControls.Select(c => c.Text).ToArray();
 		}
 
 		static int VrijePoort()

@@ -28,19 +28,6 @@ namespace kastconfigurator.Tests
 			return GameObject.Find("Kast_0").GetComponentsInChildren<Transform>().Select(t => t.name).ToArray();
 		}
 
-		private static string[] Lijst()
-		{
-			return EngineHost.GuiControls.Where(c => c.Kind == "Label").Select(c => c.Text).ToArray();
-		}
-
-		// clicks the list's edit button of the group that holds the line with this text
-		private static void KlikLijstknop(Speler speler, string tekst)
-		{
-			float y = EngineHost.GuiControls.First(c => c.Text == tekst).Rect.y;
-			Rect knop = EngineHost.GuiControls.Last(c => c.Kind == "Button" && c.Rect.y <= y).Rect;
-			speler.Doe("gui " + (knop.x + 24) + " " + (knop.y + 24), "wait 0.02");
-		}
-
 		[Fact]
 		public void Uitvoering_DeAangeklikteDeurKrijgtDeGekozenUitvoeringOokDeTweedeVanEenKastdeelVan100()
 		{
@@ -50,7 +37,7 @@ namespace kastconfigurator.Tests
 			Assert.Equal("stock_draaideur_basis_eiken_50", Deur(speler, 0, 1).id);
 			Assert.Equal("L", Deur(speler, 0, 1).positioning);
 			Assert.Contains("stock_draaideur_basis_eiken_50(Clone)", Model());
-			Assert.Contains("DRAAIDEUR BARDOLINO EIKEN (230)", Lijst());
+			Assert.Contains("DRAAIDEUR BARDOLINO EIKEN (230)", Speler.GuiTeksten("Label"));
 		}
 
 		[Fact]
@@ -68,10 +55,10 @@ namespace kastconfigurator.Tests
 			Assert.NotNull(GameObject.Find("but_editor_left_0_1"));
 
 			speler.Doe("click ToggleLijstViewButton");
-			KlikLijstknop(speler, "GREEP 3");
+			speler.KlikLijstKnop("GREEP 3");
 			Assert.Null(Kast(speler).greepType);
 			Assert.Null(Deur(speler, 1).greep);
-			Assert.DoesNotContain("GREEP 3", Lijst());
+			Assert.DoesNotContain("GREEP 3", Speler.GuiTeksten("Label"));
 		}
 
 		[Fact]
@@ -82,12 +69,12 @@ namespace kastconfigurator.Tests
 			Assert.Equal("softclose2draai", Kast(speler).sluitingType.id);
 			Assert.Equal("softclose2draai", Deur(speler, 0).sluiting.id);
 			Assert.Equal("softclose2draai", Deur(speler, 1).sluiting.id);
-			Assert.Contains("SOFTCLOSE DRAAIDEUR", Lijst());
+			Assert.Contains("SOFTCLOSE DRAAIDEUR", Speler.GuiTeksten("Label"));
 
-			KlikLijstknop(speler, "SOFTCLOSE DRAAIDEUR");
+			speler.KlikLijstKnop("SOFTCLOSE DRAAIDEUR");
 			Assert.Null(Kast(speler).sluitingType);
 			Assert.Null(Deur(speler, 0).sluiting);
-			Assert.DoesNotContain("SOFTCLOSE DRAAIDEUR", Lijst());
+			Assert.DoesNotContain("SOFTCLOSE DRAAIDEUR", Speler.GuiTeksten("Label"));
 		}
 
 		[Fact]
@@ -142,12 +129,12 @@ namespace kastconfigurator.Tests
 			Assert.Equal(44f, hoofd.fieldOfView, 0);
 			Assert.True(gekozen("Toggle3DViewButton"));
 
-			Assert.Empty(Lijst());
+			Assert.Empty(Speler.GuiTeksten("Label"));
 			speler.Doe("click ToggleLijstViewButton");
-			Assert.Contains("OMBOUW 50 CM (230)", Lijst());
+			Assert.Contains("OMBOUW 50 CM (230)", Speler.GuiTeksten("Label"));
 			Assert.True(gekozen("ToggleLijstViewButton"));
 			speler.Doe("click ToggleLijstViewButton");
-			Assert.Empty(Lijst());
+			Assert.Empty(Speler.GuiTeksten("Label"));
 			Assert.False(gekozen("ToggleLijstViewButton"));
 		}
 
@@ -161,15 +148,15 @@ namespace kastconfigurator.Tests
 
 			speler.Doe("click tabSluitingen", "click butSelect1", "click ToggleLijstViewButton");
 			Assert.Equal("softclose1zweef", Kast(speler).deuren[0].sluiting.id);
-			KlikLijstknop(speler, "SOFTCLOSE ZWEEFDEUR");
+			speler.KlikLijstKnop("SOFTCLOSE ZWEEFDEUR");
 			Assert.Null(Kast(speler).deuren[0].sluiting);
-			Assert.DoesNotContain("SOFTCLOSE ZWEEFDEUR", Lijst());
+			Assert.DoesNotContain("SOFTCLOSE ZWEEFDEUR", Speler.GuiTeksten("Label"));
 
 			// a soft-close chosen on the kast stays out of its base cabinet
 			speler.Doe("click butSelect1", "click butStap1", "wait 4", "click butSelect1", "click butSelect2");
 			Assert.Null(Kast(speler).deuren[0].sluiting);
 			Assert.Equal("stock_zweefdeur_basis_wit_75", Kast(speler).deuren[1].id);
-			Assert.DoesNotContain("SOFTCLOSE ZWEEFDEUR", Lijst());
+			Assert.DoesNotContain("SOFTCLOSE ZWEEFDEUR", Speler.GuiTeksten("Label"));
 		}
 
 		[Fact]

@@ -55,11 +55,11 @@ namespace kastconfigurator.Tests
 			speler.Doe("click but_editor_selected_0_0", "wait 1");
 			Assert.Equal("verlichting_led_50 L57", Delen(speler, 0));
 			Assert.NotNull(GameObject.Find("Kast_0/stock_kast_ombouw_50(Clone)/verlichting_led_50(Clone)"));
-			Assert.Equal("€220.99", Gui("Box").Last().Text);
+			Assert.Equal("€220.99", Speler.Gui("Box").Last().Text);
 
 			speler.Doe("click but_editor_remove_round_green_0_0", "wait 1");
 			Assert.Equal("", Delen(speler, 0));
-			Assert.Equal("€171", Gui("Box").Last().Text);
+			Assert.Equal("€171", Speler.Gui("Box").Last().Text);
 		}
 
 		[Fact]
@@ -69,36 +69,15 @@ namespace kastconfigurator.Tests
 			speler.Doe("click but_editor_selected_0_0", "click but_editor_selected_0_0 2", "click ToggleLijstViewButton", "wait 1");
 
 			Assert.Equal(new[] { "OMBOUW 50 CM (230)", "LEGPLANK 50 CM", "LEGPLANK 50 CM", "DRAAIDEUR WIT (230)", "AANBOUW 50 CM (230)", "DRAAIDEUR WIT (230)" }, Regels());
-			Assert.Contains("Wit, 470 x 560 mm, set van 2 (1/2)", Teksten());
-			Assert.Contains("Wit, 470 x 560 mm, set van 2 (2/2)", Teksten());
-			Assert.Single(Teksten(), "€12.99");
-			Assert.Equal(new[] { "TOTAAL\nincl. 21% BTW", "€183.99" }, Gui("Box").Skip(Gui("Box").Count - 2).Select(c => c.Text));
+			Assert.Contains("Wit, 470 x 560 mm, set van 2 (1/2)", Speler.GuiTeksten("Label"));
+			Assert.Contains("Wit, 470 x 560 mm, set van 2 (2/2)", Speler.GuiTeksten("Label"));
+			Assert.Single(Speler.GuiTeksten("Label"), "€12.99");
+			Assert.Equal(new[] { "TOTAAL\nincl. 21% BTW", "€183.99" }, Speler.Gui("Box").Skip(Speler.Gui("Box").Count - 2).Select(c => c.Text));
 
-			KlikLijstKnop(speler, "LEGPLANK 50 CM");
+			speler.KlikLijstKnop("LEGPLANK 50 CM");
 			Assert.Equal(new[] { "OMBOUW 50 CM (230)", "LEGPLANK 50 CM", "DRAAIDEUR WIT (230)", "AANBOUW 50 CM (230)", "DRAAIDEUR WIT (230)" }, Regels());
 			Assert.Equal("stock_legplank_50 L28", Delen(speler, 0));
-			Assert.Equal("€183.99", Gui("Box").Last().Text);
-		}
-
-		[Fact]
-		public void Lijst_ZetGreepEnSluitingTerug()
-		{
-			Speler speler = new Speler().Doe("click butStart", "wait 4", NAAR_STAP2, "wait 4", "click ToggleDeurenButton", "wait 4");
-			speler.Doe("click tabGrepen", "wait 4", "click butSelect2", "click tabSluitingen", "wait 4", "click butSelect1", "click ToggleLijstViewButton", "wait 1");
-			Assert.Contains("1 x set van 2 grepen", Teksten());
-			Assert.Contains("1 x set van 2 dempers", Teksten());
-			Assert.Equal("€190.98", Gui("Box").Last().Text);
-
-			KlikLijstKnop(speler, "GREEP 3");
-			Assert.DoesNotContain("1 x set van 2 grepen", Teksten());
-			Assert.Equal("€182.99", Gui("Box").Last().Text);
-
-			KlikLijstKnop(speler, "SOFTCLOSE DRAAIDEUR");
-			Assert.DoesNotContain("1 x set van 2 dempers", Teksten());
-			Assert.Equal("€171", Gui("Box").Last().Text);
-			KastDeelVO kastdeel = (KastDeelVO)speler.Get<IKastManager>().totaalConfig.Kasten[0].kastdelen[0];
-			Assert.Null(kastdeel.deuren[0].greep);
-			Assert.Null(kastdeel.deuren[0].sluiting);
+			Assert.Equal("€183.99", Speler.Gui("Box").Last().Text);
 		}
 
 		[Fact]
@@ -109,7 +88,7 @@ namespace kastconfigurator.Tests
 			Assert.Equal("1946mm\n2294mm\n595mm\n1460mm", speler.Tekst("ViewGO/MatenView/dimensions_units"));
 			Assert.Equal("1460 mm", speler.Tekst("ViewGO/MatenView/meetlint_yd"));
 
-			KlikLijstKnop(speler, "OMBOUW 50 CM (230)");
+			speler.KlikLijstKnop("OMBOUW 50 CM (230)");
 			speler.Doe("wait 3");
 			Assert.Equal(new[] { "OMBOUW 100 CM (230)", "DRAAIDEUR WIT (230)", "DRAAIDEUR WIT (230)", "HOEKKAST (230)", "DRAAIDEUR WIT (230)" }, Regels());
 			Assert.Equal("1695mm\n2294mm\n595mm\n956mm", speler.Tekst("ViewGO/MatenView/dimensions_units"));
@@ -151,28 +130,10 @@ namespace kastconfigurator.Tests
 			return string.Join(", ", delen);
 		}
 
-		static List<GuiControl> Gui(string kind)
-		{
-			return EngineHost.GuiControls.Where(c => c.Kind == kind).ToList();
-		}
-
-		static List<string> Teksten()
-		{
-			return Gui("Label").Select(c => c.Text).ToList();
-		}
-
 		// the names of the list's lines (their first label, 14 high)
 		static string[] Regels()
 		{
-			return Gui("Label").Where(c => c.Rect.height == 14).Select(c => c.Text).ToArray();
-		}
-
-		// the edit button at the right of the list line with that name
-		static void KlikLijstKnop(Speler speler, string regel)
-		{
-			GuiControl naam = Gui("Label").First(c => c.Text == regel);
-			GuiControl knop = Gui("Button").First(c => c.Rect.y <= naam.Rect.y && naam.Rect.y < c.Rect.y + c.Rect.height);
-			speler.Doe("gui " + (knop.Rect.x + 10) + " " + (knop.Rect.y + 10), "wait 1");
+			return Speler.Gui("Label").Where(c => c.Rect.height == 14).Select(c => c.Text).ToArray();
 		}
 	}
 }
