@@ -72,6 +72,7 @@ namespace kastconfigurator.Tests
 			Assert.Equal("HoekKast_230", Kastdeel(speler, 0, 0).id);
 			Assert.Equal(270, Mathf.Round(totaal.Kasten[0]._3d.localRotation.eulerAngles.y));
 			Assert.True(totaal.hoekLinks);
+			Assert.Equal(6, GameObject.Find("CameraManager").GetComponent<CameraManager>().setangle.value);
 			Assert.Equal("956 mm", speler.Tekst("ViewGO/MatenView/meetlint_xd"));
 			Assert.Null(GameObject.Find("hoek230LSelect"));
 		}

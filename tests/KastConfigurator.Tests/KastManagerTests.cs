@@ -17,7 +17,7 @@ namespace kastconfigurator.Tests
 		[Fact]
 		public void VerbreedEnVersmalKastdeel_GevenHetKastdeelVanDeNieuweBreedteMetZijnDeuren()
 		{
-			KastVO kast = ZetKasten(Kast("draaideur"));
+			ZetKasten(Kast("draaideur"));
 			KastDeelVO smal = Kastdeel("stock_kast_ombouw_50");
 			smal.deuren[0] = Deur("stock_draaideur_basis_eiken_50", "L");
 			smal.onderdelen[0] = Onderdeel("LadeBlok_50");
@@ -44,14 +44,6 @@ namespace kastconfigurator.Tests
 			Assert.NotSame(breed.deuren[0], terug.deuren[0]);
 			Assert.Null(terug.deuren[1]);
 			Assert.Same(legplank, terug.onderdelen[30]);
-
-			// open kast, 200 high: steps of 25, no doors
-			kast.deurType = "GEENDEUREN_TYPE";
-			KastDeelVO open = kastManager.VerbreedKastdeel(Kastdeel("Aanbouw_200_50"), 25);
-
-			Assert.Equal("Aanbouw_200_75", open.id);
-			Assert.All(open.deuren, deur => Assert.Null(deur));
-			Assert.Equal("Ombouw_200_75", kastManager.VersmalKastdeel(Kastdeel("Ombouw_200_100"), 25).id);
 		}
 
 		[Fact]

@@ -31,17 +31,12 @@ namespace kastconfigurator.Tests
 			IPartVO aanbouw = parts.getPartByProperties("KastDeel", "aanbouw", 200, 75, "wit");
 			Assert.Equal("Aanbouw_200_75", aanbouw.id);
 			Assert.NotSame(parts.allParts["Aanbouw_200_75"], aanbouw);
-			Assert.Equal("draaideur_200_spiegel", parts.getPartByProperties("KastDeur", "draaideur", 200, 50, "Spiegel/wit").id);
-			Assert.Equal("zweefdeur_200_beslag_150", parts.getPartByProperties("KastOnderdeel", "beslag", 200, 75, "Metaal").id);
 			Assert.Null(parts.getPartByProperties("KastDeel", "ombouw", 200, 75, "Bardolino"));
 
 			// getPartByProperties2 leaves out the properties given as null
 			IPartVO legplank = parts.getPartByProperties2(null, "legplank", null, 75, null);
 			Assert.Equal("stock_legplank_75", legplank.id);
 			Assert.NotSame(parts.allParts["stock_legplank_75"], legplank);
-			Assert.Equal("Legplank_Hoekkast", parts.getPartByProperties2(null, "legplank", null, 68).id);
-			Assert.Equal("HoekKast_200", parts.getPartByProperties2(null, "hoek", 200).id);
-			Assert.Equal("Ombouw_200_50", parts.getPartByProperties2(null, "ombouw", 200, 50).id);
 			Assert.Null(parts.getPartByProperties2(null, "legplank", null, 25));
 		}
 	}

@@ -1,7 +1,6 @@
 using System.Linq;
 using Xunit;
 using UnityEngine;
-using strange.extensions.dispatcher.eventdispatcher.api;
 
 namespace kastconfigurator.Tests
 {
@@ -121,23 +120,6 @@ namespace kastconfigurator.Tests
 			Assert.False(totaal.hoekLinks);
 			Assert.True(totaal.hoekRechts);
 			Assert.Equal(2, Camerahoek());
-		}
-
-		// no base cabinet has a left corner only: the right corner and wing are taken off the corner cabinet
-		[Fact]
-		public void Hoekkast_AlleenLinks_GeeftCamerahoek6()
-		{
-			Speler speler = new Speler().Doe("click butStart", "wait 4", "click butSelect4", "wait 1");
-			TotaalVO totaal = speler.Get<IKastManager>().totaalConfig;
-			totaal.Kasten.RemoveRange(3, 2);
-
-			IEventDispatcher bus = GameObject.Find("ViewGO/SelectorView").GetComponent<SelectorMediator>().dispatcher;
-			bus.Dispatch("UPDATE_KAST_MODEL");
-			bus.Dispatch("SET_CAMERA_POSITION");
-
-			Assert.True(totaal.hoekLinks);
-			Assert.False(totaal.hoekRechts);
-			Assert.Equal(6, Camerahoek());
 		}
 	}
 }

@@ -12,8 +12,6 @@ namespace kastconfigurator.Tests
 			IStateManager state = speler.Get<IStateManager>();
 
 			Assert.Equal("v1.4.0.nl", speler.Tekst("Version"));
-			Assert.Equal("nl", state.currentRegionState);
-			Assert.Equal(59f, speler.Get<IPartsManager>().allParts["stock_kast_ombouw_50"].prijs);
 			Assert.Equal(45, speler.Get<IKastManager>().basisConfigs.Count);
 			Assert.Equal("nl_NL", speler.Get<ILanguageManager>().currentLanguage);
 

@@ -16,7 +16,12 @@ namespace kastconfigurator
                 KastVO kast = kastManager.totaalConfig.Kasten[i];
                 kast.sluitingType = null; 
                 foreach (KastDeurVO deur in kast.deuren)
-                    if (deur != null) deur.sluiting = null;
+                {
+                    if (deur != null)
+                    {
+                        deur.sluiting = null;
+                    }
+                }
 
                 for (int j = 0; j < kast.kastdelen.Count; j++)
                 {
