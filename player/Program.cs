@@ -56,7 +56,12 @@ namespace kastconfigurator.player
 			{
 				case "click":
 					string[] parts = rest.Split(' ');
-					int n = parts.Length > 1 ? int.Parse(parts[1]) : 1;
+					int n = 1;
+					if (parts.Length > 1 && !int.TryParse(parts[1], out n))
+					{
+						Console.WriteLine(HELP);
+						break;
+					}
 					GameObject go = FindActive(parts[0], n);
 					if (go == null)
 					{
@@ -69,13 +74,25 @@ namespace kastconfigurator.player
 					break;
 				case "gui":
 					string[] xy = rest.Split(' ');
-					EngineHost.ClickGui(float.Parse(xy[0], CultureInfo.InvariantCulture), float.Parse(xy[1], CultureInfo.InvariantCulture));
+					float x, y;
+					if (xy.Length < 2 || !Number(xy[0], out x) || !Number(xy[1], out y))
+					{
+						Console.WriteLine(HELP);
+						break;
+					}
+					EngineHost.ClickGui(x, y);
 					break;
 				case "type":
 					EngineHost.Type(rest);
 					break;
 				case "wait":
-					EngineHost.RunFrames(float.Parse(rest, CultureInfo.InvariantCulture));
+					float seconds;
+					if (!Number(rest, out seconds))
+					{
+						Console.WriteLine(HELP);
+						break;
+					}
+					EngineHost.RunFrames(seconds);
 					return;
 				case "screen":
 					EngineHost.RunFrame();
@@ -88,6 +105,12 @@ namespace kastconfigurator.player
 			EngineHost.RunFrame();
 		}
 
+		// a number as the user types it
+		static bool Number(string text, out float value)
+		{
+			return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+		}
+
 		// the n-th active object with that name, or at that path (A/B/C)
 		static GameObject FindActive(string nameOrPath, int n)
 		{
@@ -97,7 +120,7 @@ namespace kastconfigurator.player
 			{
 				Collect(root.transform, path, found);
 			}
-			return found.Count >= n ? found[n - 1] : null;
+			return n > 0 && found.Count >= n ? found[n - 1] : null;
 		}
 
 		static void Collect(Transform t, string[] path, List<GameObject> found)

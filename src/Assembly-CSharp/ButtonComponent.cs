@@ -106,7 +106,7 @@ namespace kastconfigurator
 
         void buttonEnabled()
         {
-            if (!this.enabled)
+            if (!isEnabled)
             {
                 gameObject.GetComponent<BoxCollider2D>().enabled = false;
                 gameObject.GetComponent<Renderer>().material.color = new Color(1, 1, 1, 0.5f);
@@ -134,7 +134,7 @@ namespace kastconfigurator
 
             if (myBoxCollider2D != null)
             {
-                myBoxCollider2D.enabled = visible;
+                myBoxCollider2D.enabled = visible && isEnabled;
             }
         }
 

@@ -147,6 +147,10 @@ namespace kastconfigurator
 						kastDeel_rotation += item._3d.rotation;
 						this.xOffset = item.type == "aanbouw" ? 0 : plankdikte;
 					}
+					else
+					{
+						continue;
+					}
 
 					drawKastOnderdelen(item.onderdelen, "L", assetGO, kastDeel_rotation);
 
@@ -433,12 +437,12 @@ namespace kastconfigurator
 
 				if (Mathf.Max (roedeOnderKast, roedeOnderKast_1) < tempInt)
 				{
-					if (bezetOnderK1 > 0 && kastdeelGO.onderdelen[bezetOnderK1].type == "spiegel")
+					if (bezetOnderK1 >= 0 && kastdeelGO.onderdelen[bezetOnderK1].type == "spiegel")
 					{
 						roedeOnderKast = 0;
 					}
 
-					if (bezetOnderK2 > 0 && kastdeelGO.onderdelenrechts[bezetOnderK2].type == "spiegel")
+					if (bezetOnderK2 >= 0 && kastdeelGO.onderdelenrechts[bezetOnderK2].type == "spiegel")
 					{
 						roedeOnderKast_1 = 0;
 					}
@@ -467,7 +471,7 @@ namespace kastconfigurator
 
 							if (kastdeelGO.type == "hoek")
 							{
-								if (kastGO.transform.localEulerAngles.y == 270)		// als kastdeel = hoek == kast aan de andere kant
+								if (Mathf.Round(kastGO.transform.localEulerAngles.y) == 270)		// als kastdeel = hoek == kast aan de andere kant
 								{
 									//op plaats deur hoek tekenen...
 									float depth = (partsManager.allParts[kastdeelGO.id] as KastDeelVO)._3d.depth;

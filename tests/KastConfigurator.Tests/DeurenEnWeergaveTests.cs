@@ -114,6 +114,14 @@ namespace kastconfigurator.Tests
 			Assert.True(GameObject.FindGameObjectWithTag("matenCam").GetComponent<Camera>().enabled);
 			Assert.True(gekozen("ToggleMatenButton"));
 
+			// a disabled button is dimmed and takes no click
+			ButtonComponent maten = GameObject.Find("ToggleMatenButton").GetComponent<ButtonComponent>();
+			maten.isEnabled = false;
+			speler.Doe("wait 0.02", "click ToggleMatenButton");
+			Assert.True(GameObject.FindGameObjectWithTag("matenCam").GetComponent<Camera>().enabled);
+			Assert.Equal(0.5f, maten.GetComponent<Renderer>().material.color.a);
+			maten.isEnabled = true;
+
 			LightBehaviour licht = GameObject.Find("LightCAM_Controls").GetComponent<LightBehaviour>();
 			speler.Doe("click ToggleLichtButton", "wait 4");
 			Assert.Equal(0.1f, licht.DirLight.intensity, 2);

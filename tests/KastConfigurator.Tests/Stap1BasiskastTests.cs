@@ -51,6 +51,19 @@ namespace kastconfigurator.Tests
 		}
 
 		[Fact]
+		public void OntbrekendKastdeelPrefab_DeAndereKastdelenWordenGetekend()
+		{
+			Speler speler = new Speler().Doe("click butStart", "wait 4");
+			GameObject.Find("ViewGO/Kast3DView").GetComponent<Kast3DView>().prefabsList.RemoveAll(prefab => prefab.name == "stock_kast_ombouw_100");
+			speler.Doe("click butSelect5", "wait 1");
+
+			Assert.Equal("basiskast_draai_100x50_basis", speler.Get<IKastManager>().totaalConfig.id);
+			Transform kast = GameObject.Find(KAST + "Achter/Kast_0").transform;
+			Assert.Equal(new[] { "stock_kast_aanbouw_50(Clone)" }, Kinderen(kast));
+			Assert.Contains("stock_draaideur_basis_wit_50(Clone)", Kinderen(kast.GetChild(0)));
+		}
+
+		[Fact]
 		public void TabsPijlenEnSelectieknoppen_LadenDeGetoondeBasiskast()
 		{
 			Speler speler = new Speler().Doe("click butStart", "wait 4", "click kastZweef", "wait 1");

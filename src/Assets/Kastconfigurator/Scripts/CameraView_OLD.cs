@@ -80,11 +80,11 @@ namespace kastconfigurator
 				{
 					
 
-					xPos = -4f + mouseX * (width / 150f) * KastConfiguratorConfig.camMultiplierX;
+					xPos = -4f + mouseX * 2.3f * (width / 150f) * KastConfiguratorConfig.camMultiplierX;
 
 
 
-					yPos = -0.5f + (mouseY * KastConfiguratorConfig.camMultiplierY);
+					yPos = (-0.5f + mouseY) * KastConfiguratorConfig.camMultiplierY;
 				}
 
 			}

@@ -314,8 +314,11 @@ namespace kastconfigurator
 				
 				if ( !indent ) // item will be group leader if not indenting this line!
 				{
-					_tmpGroupItemRef = _listItemVO;
-					_tmpGroupItemRef.nrGroupItems = 1;
+					_listItemVO.nrGroupItems = 1;
+					if ( item.type != "greep" && item.type != "sluiting" && item.type != "beslag" ) // special items go to the bottom: they lead no group
+					{
+						_tmpGroupItemRef = _listItemVO;
+					}
 				}
 				else // not reset, and add to _tmpGroupItemRef;
 				{

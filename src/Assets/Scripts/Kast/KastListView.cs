@@ -170,7 +170,7 @@ namespace kastconfigurator
 					}
 					if ( listItemVO.editVO != null && editEnabled )
 					{
-						if ( GUI.Button(new Rect( 256/xScale, yPos/yScale, 48/xScale, ITEM_HEIGHT/xScale), string.Empty, buttonStyle) )
+						if ( GUI.Button(new Rect( 256/xScale, yPos/yScale, 48/xScale, ITEM_HEIGHT/yScale), string.Empty, buttonStyle) )
 						{
 							onListEditButtonClicked(listItemVO.editVO);
 						}

@@ -103,9 +103,9 @@ namespace kastconfigurator
 		{ 
 
 			Vector3 cKM = kastMaten_from;
-			Vector2 cKMDLR = kastMatenDiepteLR;
+			Vector2 cKMDLR = kastMatenDiepteLR_from;
 
-			if (cachedKastmaten.x != kastMaten_from.x || cachedKastmaten.y != kastMaten_from.y)
+			if (cachedKastmaten.x != kastMaten_from.x || cachedKastmaten.y != kastMaten_from.y || chachedKastmatenLR.x != kastMatenDiepteLR_from.x || chachedKastmatenLR.y != kastMatenDiepteLR_from.y)
 			{
 				currentLerpTime = 0f;
 			}

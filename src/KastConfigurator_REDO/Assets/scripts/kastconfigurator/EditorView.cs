@@ -533,7 +533,7 @@ namespace kastconfigurator {
 						
 						if(partFound!=null && partFound.famWidth + this.selectedPart.famWidth > _kastdeel.famWidth) 
 						{ // nog een extra indexBoost voor de toekomstige plus
-							i += (partFound.ySlots/step - 1)*step;
+							i += Mathf.Max(partFound.ySlots/step - 1, 0)*step;
 							toevoegen = false;
 							break;
 						}

@@ -31,6 +31,7 @@ namespace kastconfigurator
 			view.dispatcher.RemoveListener (IntroView.BUTTON_CLICKED, onIntroButtonClicked);
 			dispatcher.RemoveListener ("APP_STATE_CHANGE", onStateOrModeChange);
 
+			unRegisterTranslatables ();
 		}
 
 		private void registerTranslatables ()

@@ -80,7 +80,8 @@ namespace kastconfigurator
 					break;
 				
 				default:
-					ButtonComponent bc = GameObject.Find("ViewGO/SelectorView/SelectorBarButtons/" + name).GetComponent<ButtonComponent>();
+					GameObject bcGO = GameObject.Find("ViewGO/SelectorView/SelectorBarButtons/" + name);
+					ButtonComponent bc = bcGO != null ? bcGO.GetComponent<ButtonComponent>() : null;
 					if (bc!=null)
 					{
 						index = int.Parse(bc.id) + view.selectPosition;
