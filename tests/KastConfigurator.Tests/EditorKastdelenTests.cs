@@ -100,6 +100,14 @@ namespace kastconfigurator.Tests
 
 			Assert.Equal("APPLICATION_STAP1_STATE", speler.Get<IStateManager>().currentAppState);
 			Assert.Null(GameObject.Find("ViewGO/EditorView"));
+
+			// also the last one of a lone kast turned to the left, removed through the list
+			speler = Stap2().Doe("click but_editor_edit_0_1", "click but_editor_remove_round_green_0_1");
+			Totaal(speler).Kasten[0]._3d.rotation = new Vector3(0, -90, 0);
+			speler.Doe("click but_editor_widen_0_0", "wait 1", "click ToggleLijstViewButton");
+			Assert.True(Totaal(speler).kastLinks);
+			speler.KlikLijstKnop("OMBOUW 100 CM (230)");
+			Assert.Equal("APPLICATION_STAP1_STATE", speler.Get<IStateManager>().currentAppState);
 		}
 
 		[Fact]

@@ -74,6 +74,13 @@ namespace kastconfigurator.Tests
 			Assert.Same(lade, aanbouw.onderdelenrechts[0]);
 
 			Assert.Equal("Ombouw_200_100", kastManager.switchOmbouwAanbouw(aanbouw).id);
+
+			// from a narrow kastdeel without a door to a wide one with a door: the wide one's door, right and left
+			KastDeelVO breed = Kastdeel("stock_kast_aanbouw_100");
+			breed.deuren[0] = Deur("stock_draaideur_basis_wit_50", "L");
+			breed = Kastdeel("stock_kast_ombouw_50").SwitchKastdeel(breed, null);
+			Assert.Equal("R", breed.deuren[0].positioning);
+			Assert.Equal("L", breed.deuren[1].positioning);
 		}
 
 		[Fact]
@@ -121,9 +128,14 @@ namespace kastconfigurator.Tests
 			kastdeel.onderdelen[40] = Onderdeel("LadeBlok_75");
 			kastdeel.onderdelen[49] = Onderdeel("stock_legplank_75");
 			kastdeel.onderdelen[57] = Onderdeel("stock_legplank_75");
-			ZetKasten(Kast("GEENDEUREN_TYPE", kastdeel));
+			KastDeelVO breedLinks = Kastdeel("Aanbouw_200_75");
+			breedLinks.onderdelen[0] = Onderdeel("LadeBlok_75");
+			breedLinks.onderdelenrechts[5] = Onderdeel("stock_spiegel_115");
+			KastDeelVO zwevend = Kastdeel("Aanbouw_200_75");
+			zwevend.onderdelenrechts[5] = Onderdeel("LadeBlok_50");
+			ZetKasten(Kast("GEENDEUREN_TYPE", kastdeel, breedLinks, zwevend));
 
-			kastManager.UpdateParts(new[] { 0 }, new[] { 0 });
+			kastManager.UpdateParts(new[] { 0 }, new[] { 0, 1, 2 });
 
 			Assert.Equal("LadeBlok_50", kastdeel.onderdelen[0].id);
 			Assert.Equal("stock_legplank_75", kastdeel.onderdelen[49].id);
@@ -131,6 +143,9 @@ namespace kastconfigurator.Tests
 			Assert.Null(kastdeel.onderdelen[15]);		// there is no 75 wide shoe basket
 			Assert.Null(kastdeel.onderdelen[40]);		// 40 + 15 slots reaches the fixed shelf
 			Assert.Null(kastdeel.onderdelen[57]);		// 57 + 4 slots is above the 60 slots
+			Assert.Equal("LadeBlok_75", breedLinks.onderdelen[0].id);
+			Assert.Null(breedLinks.onderdelenrechts[5]);	// the mirror beside the 75 drawer block is wider than 75
+			Assert.Null(zwevend.onderdelenrechts[5]);		// a right drawer block above the floor stands on another
 		}
 
 		[Fact]

@@ -63,6 +63,7 @@ namespace kastconfigurator
             k.artikelnummer		= artikelnummer;
             k.aantalInSet		= aantalInSet;
             k.naamListView 		= naamListView;
+            k.naamSelectorView	= naamSelectorView;
             k.naamBestelLijst		= naamBestelLijst;
             k.toelichting 		= toelichting;
             k.prijs 			= prijs;
@@ -183,7 +184,7 @@ namespace kastconfigurator
                 
 				if(outputKastdeel.deuren[0] != null)
 				{
-					outputKastdeel.deuren[1] = deuren[0].Clone () as KastDeurVO;
+					outputKastdeel.deuren[1] = outputKastdeel.deuren[0].Clone () as KastDeurVO;
 					outputKastdeel.deuren[1].positioning = "L";
 				}
             }

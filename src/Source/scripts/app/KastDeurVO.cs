@@ -50,11 +50,12 @@ namespace kastconfigurator
             kastdeur.hoogte			= hoogte;
             kastdeur.breedte		= breedte;
             kastdeur.diepte			= diepte;
-            kastdeur._3d 			= _3d;
+            kastdeur._3d 			= _3d.Clone();
             kastdeur.artikelnummer	= artikelnummer;
             kastdeur.aantalInSet	= aantalInSet;
             kastdeur.greep 			= greep;
             kastdeur.naamListView 	= naamListView;
+            kastdeur.naamSelectorView	= naamSelectorView;
             kastdeur.naamBestelLijst	= naamBestelLijst;
             kastdeur.toelichting	= toelichting;
             kastdeur.prijs			= prijs;

@@ -49,13 +49,14 @@ namespace kastconfigurator
             k.artikelnummer	= artikelnummer;
             k.aantalInSet	= aantalInSet;
             k.naamListView 	= naamListView;
+            k.naamSelectorView	= naamSelectorView;
             k.naamBestelLijst	= naamBestelLijst;
             k.toelichting 	= toelichting;
             k.prijs 		= prijs;
             k.hoogte		= hoogte;
             k.breedte		= breedte;
             k.diepte		= diepte;
-            k._3d 			= _3d;
+            k._3d 			= _3d.Clone();
             k.xSlots 		= xSlots;
             k.ySlots		= ySlots;
             return k;

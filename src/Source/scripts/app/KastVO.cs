@@ -33,10 +33,11 @@ namespace kastconfigurator
         {
         	KastVO k = new KastVO();
             k.id 			= id;
+            k.key 			= key;
             k.deurType 		= deurType;
             k.greepType 	= greepType;
             k.sluitingType 	= sluitingType;
-            k.deurBeslag 	= deurBeslag;
+            k.deurBeslag 	= deurBeslag != null ? deurBeslag.Clone() as KastOnderdeelVO : null;
 			k._3d 			= _3d.Clone();
             k.famHeight 	= famHeight;
 
@@ -58,6 +59,7 @@ namespace kastconfigurator
         {
             KastVO k = new KastVO();
             k.id = id;
+            k.key = key;
             k.deurType = deurType;
             k.greepType = greepType;
             k.sluitingType = sluitingType;

@@ -42,6 +42,14 @@ namespace kastconfigurator {
             k.activeKast = 0;
             k.activeKastdeel = -1;
             k._3d = _3d.Clone();
+            k.hoekLinks = hoekLinks;
+            k.hoekRechts = hoekRechts;
+            k.kastLinks = kastLinks;
+            k.kastRechts = kastRechts;
+            k.depthLeft = depthLeft;
+            k.depthRight = depthRight;
+            k.height = height;
+            k.width = width;
 
             TotaalVO output = (TotaalVO)k;
 

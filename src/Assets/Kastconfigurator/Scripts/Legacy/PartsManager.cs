@@ -278,7 +278,7 @@ namespace kastconfigurator
             kast.famHeight = 200;
             kast.famWidth = 75;
             kast.hoogte = 2000;
-            kast.breedte = 730;
+            kast.breedte = 735;
             kast.diepte = 595;
             kast.ySlots = 60;
 

@@ -168,7 +168,7 @@ namespace kastconfigurator
             float prijsTotaal;
             foreach (BestelListItemVO item in _listItemsForPrint)
             {
-                aantal = (item.aantal / item.aantalInSet) + (item.aantal % item.aantalInSet);
+                aantal = (item.aantal / item.aantalInSet) + (item.aantal % item.aantalInSet > 0 ? 1 : 0);
                 prijsTotaal = aantal * item.prijs;
                 _totalPrice += (decimal)prijsTotaal;
                 printText += "<tr style='border-top:1px solid #ccc;'>\n" +

@@ -47,7 +47,7 @@ namespace kastconfigurator
                 case "GEENDEUREN_TYPE":
                     if (kastManager.totaalConfig.kastLinks)
                     {
-                        if (kastIndex == 0 && selectedKast.kastdelen.Count <= 1)
+                        if (kastIndex == 0 && selectedKast.kastdelen.Count <= 1 && kastManager.totaalConfig.Kasten.Count > 1)
                         {
                             // dit was de eerste kast; kopieer rotatie naar de dan huidige tweede kast (die nu de eerste wordt)
                             kastManager.totaalConfig.Kasten[1]._3d.rotation = selectedKast._3d.rotation;

@@ -28,7 +28,7 @@ namespace kastconfigurator
                 {
                     if (onderdeel.type == "ladenblok")
                     {
-                        for (int i = yPosition + onderdeel.ySlots; i < selectedKastdeel.onderdelen.Length - onderdeel.ySlots; i = i + onderdeel.ySlots)
+                        for (int i = yPosition + onderdeel.ySlots; i <= selectedKastdeel.onderdelen.Length - onderdeel.ySlots; i = i + onderdeel.ySlots)
                         {
                             if (selectedKastdeel.onderdelen[i] != null && selectedKastdeel.onderdelen[i].type == "ladenblok")
                             {
@@ -59,7 +59,7 @@ namespace kastconfigurator
                 {
                     if (onderdeel.type == "ladenblok")
                     {
-                        for (int i = yPosition + onderdeel.ySlots; i < selectedKastdeel.onderdelenrechts.Length - onderdeel.ySlots; i = i + onderdeel.ySlots)
+                        for (int i = yPosition + onderdeel.ySlots; i <= selectedKastdeel.onderdelenrechts.Length - onderdeel.ySlots; i = i + onderdeel.ySlots)
                         {
                             if (selectedKastdeel.onderdelenrechts[i] != null && selectedKastdeel.onderdelenrechts[i].type == "ladenblok")
                             {

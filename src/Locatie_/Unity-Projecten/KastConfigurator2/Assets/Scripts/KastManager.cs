@@ -265,7 +265,7 @@ namespace kastconfigurator {
 
 										// If only for width of ladenblokl
 										if (kastdeel.onderdelenrechts[i + k] != null && kastdeel.onderdelenrechts[i + k].famWidth + ko.famWidth > kastdeel.famWidth){
-											kastdeel.onderdelenrechts[i] = null;
+											kastdeel.onderdelenrechts[i + k] = null;
 											break;
 										}
 									}
@@ -371,7 +371,7 @@ namespace kastconfigurator {
 									for (int k=0;k<ko.ySlots;k++){
 										
 										if (kastdeel.onderdelenrechts[i + k] != null && kastdeel.onderdelenrechts[i + k].famWidth + ko.famWidth > kastdeel.famWidth){
-											kastdeel.onderdelenrechts[i] = null;
+											kastdeel.onderdelenrechts[i + k] = null;
 											break;
 										}
 									}
@@ -476,10 +476,10 @@ namespace kastconfigurator {
 						
 						if (i>0){
 							// if the ladenblok at i-1 is not in the above mentions positions (1a,1b)	
-								if(kastdeel.onderdelenrechts[i-ko.ySlots] != null && kastdeel.onderdelenrechts[i-ko.ySlots].type == "ladenblok"){
+								if(i >= ko.ySlots && kastdeel.onderdelenrechts[i-ko.ySlots] != null && kastdeel.onderdelenrechts[i-ko.ySlots].type == "ladenblok"){
 									// is ok
 								}
-								else if(kastdeel.onderdelen[i-ko.ySlots] != null && kastdeel.onderdelen[i-ko.ySlots].id == "LadeBlok_100"){
+								else if(i >= ko.ySlots && kastdeel.onderdelen[i-ko.ySlots] != null && kastdeel.onderdelen[i-ko.ySlots].id == "LadeBlok_100"){
 									// is ok
 								}
 								// any other ladenblok is NOT ok

@@ -97,6 +97,7 @@ namespace kastconfigurator
             }
             else
             {
+                Release();
                 dispatcher.Dispatch("EMAIL_INVALID");
             }
         }
