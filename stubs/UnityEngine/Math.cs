@@ -195,6 +195,7 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
+		public const float PI = (float)Math.PI;
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static float Cos(float f) { return (float)Math.Cos(f); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }

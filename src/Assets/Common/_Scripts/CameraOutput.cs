@@ -23,9 +23,7 @@ namespace kastconfigurator
 
 	    public static string Texture2DToBase64(Texture2D tex)
 	    {
-	byte[] jpg = tex.EncodeToPNG ();
-	        string base64 = System.Convert.ToBase64String(jpg);
-	        return base64;
+	        return System.Convert.ToBase64String(tex.EncodeToPNG ());
 	    }
 	}
 }

@@ -167,7 +167,7 @@ namespace kastconfigurator
 
 			cam_radius2 = Mathf.Lerp(cam_radius2, (cam_radius - temp_camrad), Time.deltaTime*5);
 
-			cornerangle = angle * 3.14159265f / 180f;
+			cornerangle = angle * Mathf.PI / 180f;
 			main_Camera.transform.localPosition = new Vector3(Mathf.Cos(cornerangle) * cam_radius2 + (centre / 100), 
 			                                                  Maincam_hoogte, 
 			                                                  Mathf.Sin(cornerangle) * cam_radius2);

@@ -73,7 +73,7 @@ namespace kastconfigurator
 			EditVO editVO = evt.data as EditVO;
 			if ( editVO != null )
 			{
-				string editAction = (evt.data as EditVO).action;
+				string editAction = editVO.action;
 				switch (editAction )
 				{
 					case "REMOVE_KASTDEEL_ACTION":

@@ -71,13 +71,13 @@ namespace kastconfigurator {
 			// mini sprites zonder achtergrond
 			UnityEngine.Object[] inventory_buttons = Resources.LoadAll("buttons/Editor/new_components", typeof(ButtonComponent));
 			foreach (ButtonComponent but in inventory_buttons) {
-				editButtons.Add((MonoBehaviour) but);
+				editButtons.Add(but);
 			}
 
 			// transparante gesloten buttons met een achtergrond
 			UnityEngine.Object[] closed_buttons = Resources.LoadAll("buttons/Editor/v1.3", typeof(AbstractButtonEditComponent));
 			foreach (AbstractButtonEditComponent but in closed_buttons) {
-				editButtons.Add((MonoBehaviour) but);
+				editButtons.Add(but);
 			}
 
 			buttonList = new List<AbstractButtonEditComponent>();
@@ -154,7 +154,7 @@ namespace kastconfigurator {
 
 			GameObject _parentGO=containerGO;
 			for(indexKast=0; indexKast<_totaalConfig.Kasten.Count;indexKast++) {
-				KastVO kast = (KastVO) this._totaalConfig.Kasten[indexKast];
+				KastVO kast = this._totaalConfig.Kasten[indexKast];
 				deurType = kast.deurType;
 				GameObject kastGO = new GameObject();
 				kastGO.isStatic = true;
@@ -249,7 +249,7 @@ namespace kastconfigurator {
 				_3D _frameSize = new _3D();
 				_frameSize.width += _deuren[0]._3d.width / 2 - 50;
 				_frameSize.height += 286;
-				_frameSize.localPosition += Vector3.up * (66+_deuren[0]._3d.height - _frameSize.height) / 2;
+				_frameSize.localPosition += Vector3.up * (baseHeightInterior+_deuren[0]._3d.height - _frameSize.height) / 2;
 				
 				if(positioning == "L") {
 					drawEditFrame_v2(_parentGO, _frameSize, "Greep", "but_editor_right");
@@ -381,7 +381,7 @@ namespace kastconfigurator {
 				Dictionary<string, int[]> basicPartsSnippet = BasicPartsSets.basicParts[basicPartsString];
 				
 				// get values of both
-				int[] _slotScharnieren = (int[]) basicPartsSnippet["scharnier"];
+				int[] _slotScharnieren = basicPartsSnippet["scharnier"];
 				int[] _slotNonSelectedDeur = (_kastdeel.deuren[0].positioning=="L") ? slotsRechts : slotsLinks;
 				foreach(int _slotNr in _slotScharnieren) {
 					if(_slotNonSelectedDeur[_slotNr]==0) {
@@ -647,7 +647,7 @@ namespace kastconfigurator {
 			for(int j=0; j<slotAmount; j++) {
 				addFrame = false;
 				if(_kastdeel.onderdelen[j]!=null) {
-					KastOnderdeelVO part = _kastdeel.onderdelen[j] as KastOnderdeelVO;
+					KastOnderdeelVO part = _kastdeel.onderdelen[j];
 					if(part.type=="verlichting") {
 						addFrame = true;
 						buttonName = "but_editor_remove_accessoire";
@@ -767,8 +767,8 @@ namespace kastconfigurator {
 				_3d.localPosition = Vector3.back * 0.3f;
 				string _settingsTest = "KastDeel"+_totaalConfig.Kasten[0].famHeight;
 				Dictionary<string, int[]> basicPartsSnippet = BasicPartsSets.basicParts[_settingsTest];
-				int[] slots = (int[]) basicPartsSnippet["legplank"];
-				int y_slot = (int) slots[0];
+				int[] slots = basicPartsSnippet["legplank"];
+				int y_slot = slots[0];
 				float _plankYhoogte = this.baseHeightInterior+this.plankDikte/2 + this.gridHeight * y_slot;
 				switch(button) {
 				
@@ -889,7 +889,7 @@ namespace kastconfigurator {
 			
 			editB = (AbstractButtonEditComponent) editButtons.Find(item => item.name==_name);
 			if(editB!=null) {
-				_newBut = Instantiate(editB) as AbstractButtonEditComponent;
+				_newBut = Instantiate(editB);
 				_newBut.name = _name+"_"+indexKast+"_"+indexKastdeel;
 				
 				_newBut.transform.SetParent(_parent.transform, false);
@@ -919,7 +919,7 @@ namespace kastconfigurator {
 			
 			List<string> buttons = new List<string>();
 			
-			bool allowAddKastdeel = (kastbreedte<maxKastBreedte) ? true : false;
+			bool allowAddKastdeel = kastbreedte<maxKastBreedte;
 			KastVO kast = this._totaalConfig.Kasten[indexKast];
 			
 			switch (_category){

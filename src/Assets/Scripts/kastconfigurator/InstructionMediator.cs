@@ -226,10 +226,10 @@ namespace kastconfigurator
 					break;
 			}
 
-			((view.titelText as TextComponent).GetComponent<TextMesh> ()).characterSize = titelTextScale * 1.7f;
-			((view.titelText as TextComponent).GetComponent<TextMesh> ()).lineSpacing = titelLinespaceScale * 1.02f;
-			((view.subtitelText as TextComponent).GetComponent<TextMesh> ()).characterSize = subtitelTextScale * 3f;
-			((view.instructieText as TextComponent).GetComponent<TextMesh> ()).characterSize = instructieTextScale * 2f;
+			view.titelText.GetComponent<TextMesh> ().characterSize = titelTextScale * 1.7f;
+			view.titelText.GetComponent<TextMesh> ().lineSpacing = titelLinespaceScale * 1.02f;
+			view.subtitelText.GetComponent<TextMesh> ().characterSize = subtitelTextScale * 3f;
+			view.instructieText.GetComponent<TextMesh> ().characterSize = instructieTextScale * 2f;
 
 		}
 

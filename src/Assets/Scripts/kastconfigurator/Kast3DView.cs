@@ -222,7 +222,7 @@ namespace kastconfigurator
 							if (i == 1)		// tweede deur bij dubbeldeur
 						{
 							// 'naam' rechterdeur
-							xOffset += (partsManager.allParts["stock_kast_aanbouw_50"] as KastDeelVO)._3d.width;
+							xOffset += partsManager.allParts["stock_kast_aanbouw_50"]._3d.width;
 						}
 						break;
 
@@ -234,7 +234,7 @@ namespace kastconfigurator
 							float deurBreedte = deuren[i].famWidth;
 
 							string rightDeurType = "stock_kast_aanbouw_" + deurBreedte;
-							xOffset += (partsManager.allParts[rightDeurType] as KastDeelVO)._3d.width;
+							xOffset += partsManager.allParts[rightDeurType]._3d.width;
 							// 'schuiven' deur rechts naar voren
 							zOffset += 6;
 
@@ -378,7 +378,7 @@ namespace kastconfigurator
 					{
 						// Voor Kasten met de Hoek
 
-						float deurHoekwidth = (partsManager.allParts["stock_draaideur_basis_wit_50"] as KastDeurVO)._3d.width;
+						float deurHoekwidth = partsManager.allParts["stock_draaideur_basis_wit_50"]._3d.width;
 
 						float hyp = Mathf.Sqrt(Mathf.Pow(deurHoekwidth, 2) / 2);
 
@@ -474,9 +474,9 @@ namespace kastconfigurator
 								if (Mathf.Round(kastGO.transform.localEulerAngles.y) == 270)		// als kastdeel = hoek == kast aan de andere kant
 								{
 									//op plaats deur hoek tekenen...
-									float depth = (partsManager.allParts[kastdeelGO.id] as KastDeelVO)._3d.depth;
+									float depth = partsManager.allParts[kastdeelGO.id]._3d.depth;
 
-									float deurHoekwidth = (partsManager.allParts["stock_draaideur_basis_wit_50"] as KastDeurVO)._3d.width;
+									float deurHoekwidth = partsManager.allParts["stock_draaideur_basis_wit_50"]._3d.width;
 									float hyp = Mathf.Sqrt(Mathf.Pow(deurHoekwidth, 2) / 2);
 
 									roede.transform.localRotation *= Quaternion.Euler(kastdeelGO._3d.rotation);

@@ -22,11 +22,11 @@ namespace kastconfigurator
 
         void Update()
         {
-            dirlightintvalue = Mathf.Lerp(DirLight.intensity, 0 - ((targetvalue / 2) * -1), Time.deltaTime * fadespeed);
-            dirlightshadowvalue = Mathf.Lerp(dirlightshadowvalue, 0 - ((shadowvalue / 1) * -1), Time.deltaTime * fadespeed);
+            dirlightintvalue = Mathf.Lerp(DirLight.intensity, targetvalue / 2, Time.deltaTime * fadespeed);
+            dirlightshadowvalue = Mathf.Lerp(dirlightshadowvalue, shadowvalue, Time.deltaTime * fadespeed);
             DirLight.intensity = dirlightintvalue;
             DirLight.shadowStrength = dirlightshadowvalue;
-            ambientlightvalue = Mathf.Lerp(ambientlightvalue, 0.2f - ((targetvalue / 2) * -1), Time.deltaTime * fadespeed);
+            ambientlightvalue = Mathf.Lerp(ambientlightvalue, 0.2f + targetvalue / 2, Time.deltaTime * fadespeed);
             RenderSettings.ambientIntensity = ambientlightvalue;
         }
     }

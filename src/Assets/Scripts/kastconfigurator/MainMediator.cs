@@ -74,13 +74,11 @@ namespace kastconfigurator
 			languageManager.registerTranslatableItem(view.emailVeld);
 			
 			//Fail message
-			string _item = "emailInvalidError";
-			_item_emailInvalid = new TranslatableItemVO(){ name=_item, label="Ongeldig e-mailadres!"};
+			_item_emailInvalid = new TranslatableItemVO(){ name="emailInvalidError", label="Ongeldig e-mailadres!"};
 			languageManager.registerTranslatableItem(_item_emailInvalid);
 			view.emailVeld.item_emailInvalid = _item_emailInvalid;
 			
-			string _item2 = "emailFailedError";
-			_item_emailFailed = new TranslatableItemVO(){ name=_item2, label="E-mail verzenden mislukt!"};
+			_item_emailFailed = new TranslatableItemVO(){ name="emailFailedError", label="E-mail verzenden mislukt!"};
 			languageManager.registerTranslatableItem(_item_emailFailed);
 			view.emailVeld.item_emailFailed = _item_emailFailed;
 			

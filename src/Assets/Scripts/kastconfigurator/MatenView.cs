@@ -188,7 +188,7 @@ namespace kastconfigurator
 			else{
 				dimensions_units.color = ruler_def_color;
 
-				standardOffset = (float)maatTag / 10;
+				standardOffset = maatTag / 10;
 
 				selection_offset_on = 0.0f;
 

@@ -148,7 +148,7 @@ namespace kastconfigurator
                     thumbName = selection.id;
                 }
 
-                newSelectorItem = UnityEngine.Object.Instantiate(selectorItemPrefab) as SelectorItem;
+                newSelectorItem = UnityEngine.Object.Instantiate(selectorItemPrefab);
 
                 if (newSelectorItem != null)
                 {

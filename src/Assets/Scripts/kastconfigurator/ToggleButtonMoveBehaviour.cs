@@ -46,34 +46,34 @@ namespace kastconfigurator
 			
 			if (tkw > 50)
 			{
-				deurToggle = new Vector3(465, (float) 547, 0);
-				matenToggle = new Vector3(520, (float) 547, 0);
-				viewToggle = new Vector3(575, (float) 547, 0);				
-				lijstToggle = new Vector3(630, (float) 547, 0);
-				step1Position = new Vector3(50, (float)537, -10);
-				step2Position = new Vector3(98, (float)537, -10);
-				step3Position = new Vector3(146, (float)537, -10);
+				deurToggle = new Vector3(465, 547, 0);
+				matenToggle = new Vector3(520, 547, 0);
+				viewToggle = new Vector3(575, 547, 0);				
+				lijstToggle = new Vector3(630, 547, 0);
+				step1Position = new Vector3(50, 537, -10);
+				step2Position = new Vector3(98, 537, -10);
+				step3Position = new Vector3(146, 537, -10);
 			}
 			else
 			{
-				deurToggle = new Vector3(625, (float) 540, 0);
+				deurToggle = new Vector3(625, 540, 0);
 				matenToggle = new Vector3(625, 465, 0);
 				viewToggle = new Vector3(625, 390, 0);				
 				lijstToggle = new Vector3(625, 315, 0);
-				step1Position = new Vector3(50, (float)537, -10);
-				step2Position = new Vector3(98, (float)537, -10);
-				step3Position = new Vector3(146, (float)537, -10);
+				step1Position = new Vector3(50, 537, -10);
+				step2Position = new Vector3(98, 537, -10);
+				step3Position = new Vector3(146, 537, -10);
 			}
 				
 			if (tkw == 0)
 			{
-				deurToggle = new Vector3(620, (float) 540, 0);
+				deurToggle = new Vector3(620, 540, 0);
 				matenToggle = new Vector3(620, 465, 0);
 				viewToggle = new Vector3(620, 390, 0);				
 				lijstToggle = new Vector3(620, 315, 0);			
-				step1Position = new Vector3(50, (float)537, -10);
-				step2Position = new Vector3(98, (float)537, -10);
-				step3Position = new Vector3(146, (float)537, -10);
+				step1Position = new Vector3(50, 537, -10);
+				step2Position = new Vector3(98, 537, -10);
+				step3Position = new Vector3(146, 537, -10);
 			}
 		}
 		
