@@ -14,7 +14,7 @@ namespace kastconfigurator
 
 		private GameObject containerGO;
 		private GameObject kastGO;
-		private KastDeelVO kastdeelGO;
+		private KastDeelVO kastdeel;
 		private int kastdeelIndex;
 
 		private float _globalScale = 1000;
@@ -131,12 +131,12 @@ namespace kastconfigurator
 				}
 
 				// top
-				ArrayList kast = k.kastdelen;
-				foreach (KastDeelVO item in kast)
+				ArrayList kastdelen = k.kastdelen;
+				foreach (KastDeelVO item in kastdelen)
 				{
 					// Draw kastdeel
-					kastdeelIndex = kast.IndexOf(item);
-					kastdeelGO = item;
+					kastdeelIndex = kastdelen.IndexOf(item);
+					kastdeel = item;
 
 					Vector3 kastDeel_rotation = new Vector3();
 
@@ -194,7 +194,7 @@ namespace kastconfigurator
 
 						if (positioning == "R")
 						{
-							xOffset = kastdeelGO._3d.width - onderdelen[i]._3d.width - plankdikte - this.xOffset;
+							xOffset = kastdeel._3d.width - onderdelen[i]._3d.width - plankdikte - this.xOffset;
 						}
 
 						gAsset.transform.localPosition = new Vector3(this.xOffset + xOffset, this.baseKastInterieur + yUitstulping + this.yDist * i, 0);
@@ -368,10 +368,10 @@ namespace kastconfigurator
 				if (_deur.positioning == "L")
 				{
 					scharnierScript.right = this.enabled;
-					if (kastdeelGO.type != "hoek")
+					if (kastdeel.type != "hoek")
 					{
 						// bereken positie van het scharnier
-						xOffset = kastdeelGO._3d.width - plankdikte - xTemp;
+						xOffset = kastdeel._3d.width - plankdikte - xTemp;
 						scharnieren.transform.localPosition += new Vector3(xOffset, baseKastInterieur, 0);
 					}
 					else 
@@ -384,7 +384,7 @@ namespace kastconfigurator
 
 						xOffset = hyp;
 
-						scharnieren.transform.localRotation *= Quaternion.Euler(kastdeelGO._3d.rotation);
+						scharnieren.transform.localRotation *= Quaternion.Euler(kastdeel._3d.rotation);
 						scharnieren.transform.localPosition += new Vector3(xOffset - this.xOffset - xTemp2, baseKastInterieur, - hyp + xTemp - plankdikte);
 					}
 				}
@@ -395,8 +395,8 @@ namespace kastconfigurator
 				}
 
 				// zoek basicparts kast
-				var key = kastdeelGO.vo + kastdeelGO.famHeight;
-				if (kastdeelGO.type == "hoek")
+				var key = kastdeel.vo + kastdeel.famHeight;
+				if (kastdeel.type == "hoek")
 					key += "hoek";
 
 				Dictionary<string, int[]> basicpartsKast = BasicPartsSets.basicParts[key];
@@ -416,48 +416,48 @@ namespace kastconfigurator
 
 		private void drawRoede(float _index, GameObject _parentGO)
 		{
-			string key = kastdeelGO.vo + kastdeelGO.famHeight;
-			if (kastdeelGO.type == "hoek")
+			string key = kastdeel.vo + kastdeel.famHeight;
+			if (kastdeel.type == "hoek")
 				key += "hoek";
 
 			Dictionary<string, int[]> basicpartsKast = BasicPartsSets.basicParts[key];
 
 			for (int r = 0; r < basicpartsKast["roede"].Length; r+=2) 
 			{
-				int tempInt = basicpartsKast["roede"][r];
-				int roedeSectionSize = tempInt == 47 ? 8 : 16;
+				int roedeSlot = basicpartsKast["roede"][r];
+				int roedeSectionSize = roedeSlot == 47 ? 8 : 16;
 
-				int bezetOnderK1 = BovensteBezettePositieOnderPart(kastdeelGO.onderdelen, tempInt);
-				int bezetOnderK2 = BovensteBezettePositieOnderPart(kastdeelGO.onderdelenrechts, tempInt);
+				int bezetOnderK1 = BovensteBezettePositieOnderPart(kastdeel.onderdelen, roedeSlot);
+				int bezetOnderK2 = BovensteBezettePositieOnderPart(kastdeel.onderdelenrechts, roedeSlot);
 
-				int roedeOnderKast = bezetOnderK1 >= 0 ? bezetOnderK1 + kastdeelGO.onderdelen[bezetOnderK1].ySlots : 0;
-				int roedeOnderKast_1 = bezetOnderK2 >= 0 ? bezetOnderK2 + kastdeelGO.onderdelenrechts[bezetOnderK2].ySlots : 0;
+				int roedeOnderKast = bezetOnderK1 >= 0 ? bezetOnderK1 + kastdeel.onderdelen[bezetOnderK1].ySlots : 0;
+				int roedeOnderKast_1 = bezetOnderK2 >= 0 ? bezetOnderK2 + kastdeel.onderdelenrechts[bezetOnderK2].ySlots : 0;
 
 				float offsetHoog = 200;
 
-				if (Mathf.Max (roedeOnderKast, roedeOnderKast_1) < tempInt)
+				if (Mathf.Max (roedeOnderKast, roedeOnderKast_1) < roedeSlot)
 				{
-					if (bezetOnderK1 >= 0 && kastdeelGO.onderdelen[bezetOnderK1].type == "spiegel")
+					if (bezetOnderK1 >= 0 && kastdeel.onderdelen[bezetOnderK1].type == "spiegel")
 					{
 						roedeOnderKast = 0;
 					}
 
-					if (bezetOnderK2 >= 0 && kastdeelGO.onderdelenrechts[bezetOnderK2].type == "spiegel")
+					if (bezetOnderK2 >= 0 && kastdeel.onderdelenrechts[bezetOnderK2].type == "spiegel")
 					{
 						roedeOnderKast_1 = 0;
 					}
 
-					if (roedeOnderKast > roedeOnderKast_1 && kastdeelGO.onderdelen[bezetOnderK1].famWidth == kastdeelGO.famWidth)	// als links = 50 is en rechts 100...
+					if (roedeOnderKast > roedeOnderKast_1 && kastdeel.onderdelen[bezetOnderK1].famWidth == kastdeel.famWidth)	// als links = 50 is en rechts 100...
 					{
 						roedeOnderKast_1 = roedeOnderKast;
 					}
 
 					// bereken start positie roede; alleen als er ruimte is (tenminste 1 sectie)
-					int roedeSecties = tempInt - Mathf.Min(roedeOnderKast, roedeOnderKast_1);
+					int roedeSecties = roedeSlot - Mathf.Min(roedeOnderKast, roedeOnderKast_1);
 
 					if (roedeSecties >= roedeSectionSize)
 					{
-						string partName = "stock_roede_" + kastdeelGO.famWidth;
+						string partName = "stock_roede_" + kastdeel.famWidth;
 						GameObject roede = null;
 						if (prefabsList.Find(item => item.name == partName) != null)
 						{
@@ -467,20 +467,20 @@ namespace kastconfigurator
 						if (roede != null)
 						{
 							roede.transform.SetParent(_parentGO.transform, false);
-							roede.transform.localPosition = new Vector3(this.xOffset, baseKastInterieur + yDist * tempInt, offsetHoog);
+							roede.transform.localPosition = new Vector3(this.xOffset, baseKastInterieur + yDist * roedeSlot, offsetHoog);
 
-							if (kastdeelGO.type == "hoek")
+							if (kastdeel.type == "hoek")
 							{
 								if (Mathf.Round(kastGO.transform.localEulerAngles.y) == 270)		// als kastdeel = hoek == kast aan de andere kant
 								{
 									//op plaats deur hoek tekenen...
-									float depth = partsManager.allParts[kastdeelGO.id]._3d.depth;
+									float depth = partsManager.allParts[kastdeel.id]._3d.depth;
 
 									float deurHoekwidth = partsManager.allParts["stock_draaideur_basis_wit_50"]._3d.width;
 									float hyp = Mathf.Sqrt(Mathf.Pow(deurHoekwidth, 2) / 2);
 
-									roede.transform.localRotation *= Quaternion.Euler(kastdeelGO._3d.rotation);
-									roede.transform.localPosition = new Vector3(hyp + 50, baseKastInterieur + yDist * tempInt, depth - hyp - plankdikte - 10);
+									roede.transform.localRotation *= Quaternion.Euler(kastdeel._3d.rotation);
+									roede.transform.localPosition = new Vector3(hyp + 50, baseKastInterieur + yDist * roedeSlot, depth - hyp - plankdikte - 10);
 								}
 								else 
 								{
