@@ -55,7 +55,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_50 = new KastVO();
 			tmp_kast_50.deurType = "draaideur";
 			tmp_kast_50.greepType = "Greep_1";
-			tmp_kast_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			KastDeelVO tmp_kastdeel_ombouw_50 = partsManager.getPartById("stock_kast_ombouw_50") as KastDeelVO;
 	
@@ -79,7 +79,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_100 = new KastVO();
 			tmp_kast_100.deurType = "draaideur";
 			tmp_kast_100.greepType = "Greep_1";
-			tmp_kast_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_50 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 
@@ -103,7 +103,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_100_100 = new KastVO();
 			tmp_kast_100_100.deurType = "draaideur";
 			tmp_kast_100_100.greepType = "Greep_1";
-			tmp_kast_100_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_100_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_50 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 	
@@ -120,7 +120,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_hoek_r_100 = new KastVO();
 			tmp_kast_hoek_r_100.deurType = "draaideur";
 			tmp_kast_hoek_r_100.greepType = "Greep_1";
-			tmp_kast_hoek_r_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_hoek_r_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			KastDeelVO tmp_kastdeel_hoek_100 = partsManager.getPartById("HoekKast_230") as KastDeelVO;
 			tmp_kastdeel_hoek_100.deuren[0] = partsManager.getPartById("stock_draaideur_basis_wit_50") as KastDeurVO;
@@ -134,7 +134,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_100_50 = new KastVO();
 			tmp_kast_100_50.deurType = "draaideur";
 			tmp_kast_100_50.greepType = "Greep_1";
-			tmp_kast_100_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_100_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			KastDeelVO tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_50") as KastDeelVO;
 	
@@ -157,7 +157,7 @@ namespace kastconfigurator
 			tmp_kast_100_1._3d.rotation -= new Vector3(0f, 90f, 0f);
 			tmp_kast_100_1.deurType = "draaideur";
 			tmp_kast_100_1.greepType = "Greep_1";
-			tmp_kast_100_1.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_100_1.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 	
@@ -174,7 +174,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_hoek_100 = new KastVO();
 			tmp_kast_hoek_100.deurType = "draaideur";
 			tmp_kast_hoek_100.greepType = "Greep_1";
-			tmp_kast_hoek_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_hoek_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_hoek_100 = partsManager.getPartById("HoekKast_230") as KastDeelVO;
 			tmp_kastdeel_hoek_100.deuren[0] = partsManager.getPartById("stock_draaideur_basis_wit_50") as KastDeurVO;
@@ -190,7 +190,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_150 = new KastVO();
 			tmp_kast_150.deurType = "draaideur";
 			tmp_kast_150.greepType = "Greep_1";
-			tmp_kast_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 
 			tmp_kastdeel_ombouw_50 = partsManager.getPartById("stock_kast_ombouw_50") as KastDeelVO;
@@ -204,7 +204,7 @@ namespace kastconfigurator
 
 			tmp_kast_150.deurType = "draaideur";
 			tmp_kast_150.greepType = "Greep_1";
-			tmp_kast_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_aanbouw_100") as KastDeelVO;
 	
@@ -221,7 +221,7 @@ namespace kastconfigurator
 			tmp_kast_hoek_100 = new KastVO();
 			tmp_kast_hoek_100.deurType = "draaideur";
 			tmp_kast_hoek_100.greepType = "Greep_1";
-			tmp_kast_hoek_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_hoek_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_hoek_100 = partsManager.getPartById("HoekKast_230") as KastDeelVO;
 			tmp_kastdeel_hoek_100.deuren[0] = partsManager.getPartById("stock_draaideur_basis_wit_50") as KastDeurVO;
@@ -235,7 +235,7 @@ namespace kastconfigurator
 			tmp_kast_100_1 = new KastVO();
 			tmp_kast_100_1.deurType = "draaideur";
 			tmp_kast_100_1.greepType = "Greep_1";
-			tmp_kast_100_1.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_100_1.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 	
@@ -258,7 +258,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_75_1 = new KastVO();
 			tmp_kast_zweef_75_1.deurType = "draaideur";
 			tmp_kast_zweef_75_1.greepType = "Greep_1";
-			tmp_kast_zweef_75_1.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_75_1.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_50 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 	
@@ -290,7 +290,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_75_2 = new KastVO();
 			tmp_kast_zweef_75_2.deurType = "draaideur";
 			tmp_kast_zweef_75_2.greepType = "Greep_1";
-			tmp_kast_zweef_75_2.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_75_2.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_50 = partsManager.getPartById("stock_kast_ombouw_50") as KastDeelVO;
 	
@@ -319,7 +319,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_75_3 = new KastVO();
 			tmp_kast_zweef_75_3.deurType = "draaideur";
 			tmp_kast_zweef_75_3.greepType = "Greep_1";
-			tmp_kast_zweef_75_3.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_75_3.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_50 = partsManager.getPartById("stock_kast_ombouw_50") as KastDeelVO;
 	
@@ -356,7 +356,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_100_1 = new KastVO();
 			tmp_kast_zweef_100_1.deurType = "draaideur";
 			tmp_kast_zweef_100_1.greepType = "Greep_1";
-			tmp_kast_zweef_100_1.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_100_1.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 	
@@ -388,7 +388,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_50_100_50 = new KastVO();
 			tmp_kast_zweef_50_100_50.deurType = "draaideur";
 			tmp_kast_zweef_50_100_50.greepType = "Greep_1";
-			tmp_kast_zweef_50_100_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_50_100_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_50") as KastDeelVO;
 	
@@ -428,7 +428,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_50_50_50_50 = new KastVO();
 			tmp_kast_zweef_50_50_50_50.deurType = "draaideur";
 			tmp_kast_zweef_50_50_50_50.greepType = "Greep_1";
-			tmp_kast_zweef_50_50_50_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_50_50_50_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_50") as KastDeelVO;
 	
@@ -473,7 +473,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_150 = new KastVO();
 			tmp_kast_zweef_150.deurType = "draaideur";
 			tmp_kast_zweef_150.greepType = "Greep_1";
-			tmp_kast_zweef_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_50") as KastDeelVO;
@@ -486,7 +486,7 @@ namespace kastconfigurator
 
 			tmp_kast_zweef_150.deurType = "draaideur";
 			tmp_kast_zweef_150.greepType = "Greep_1";
-			tmp_kast_zweef_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_aanbouw_50") as KastDeelVO;
 	
@@ -505,7 +505,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_hoek_r_150 = new KastVO();
 			tmp_kast_hoek_r_150.deurType = "draaideur";
 			tmp_kast_hoek_r_150.greepType = "Greep_1";
-			tmp_kast_hoek_r_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_hoek_r_150.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_hoek_100 = partsManager.getPartById("HoekKast_230") as KastDeelVO;
 			tmp_kastdeel_hoek_100.deuren[0] = partsManager.getPartById("stock_draaideur_basis_wit_50") as KastDeurVO;
@@ -519,7 +519,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_hoek_100_100 = new KastVO();
 			tmp_kast_hoek_100_100.deurType = "draaideur";
 			tmp_kast_hoek_100_100.greepType = "Greep_1";
-			tmp_kast_hoek_100_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_hoek_100_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 	
@@ -542,7 +542,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_100_100_50 = new KastVO();
 			tmp_kast_zweef_100_100_50.deurType = "draaideur";
 			tmp_kast_zweef_100_100_50.greepType = "Greep_1";
-			tmp_kast_zweef_100_100_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_100_100_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
@@ -584,7 +584,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_100_100_100 = new KastVO();
 			tmp_kast_zweef_100_100_100.deurType = "draaideur";
 			tmp_kast_zweef_100_100_100.greepType = "Greep_1";
-			tmp_kast_zweef_100_100_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_100_100_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 			
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 	
@@ -626,7 +626,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_100_100_100_50 = new KastVO();
 			tmp_kast_zweef_100_100_100_50.deurType = "draaideur";
 			tmp_kast_zweef_100_100_100_50.greepType = "Greep_1";
-			tmp_kast_zweef_100_100_100_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_100_100_100_50.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 	
@@ -676,7 +676,7 @@ namespace kastconfigurator
 			KastVO tmp_kast_zweef_100_100_100_100 = new KastVO();
 			tmp_kast_zweef_100_100_100_100.deurType = "draaideur";
 			tmp_kast_zweef_100_100_100_100.greepType = "Greep_1";
-			tmp_kast_zweef_100_100_100_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_100_100_100_100.sluitingType = partsManager.allParts["geen_draaideur_sluiting"];
 			
 			tmp_kastdeel_ombouw_100 = partsManager.getPartById("stock_kast_ombouw_100") as KastDeelVO;
 	
@@ -727,7 +727,7 @@ namespace kastconfigurator
 
 			KastVO tmp_kast_zweef_150_100 = new KastVO();
 			tmp_kast_zweef_150_100.deurType = "zweefdeur";
-			tmp_kast_zweef_150_100.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_150_100.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"];
 			tmp_kast_zweef_150_100.deurBeslag = partsManager.allParts["zweefdeur_230_beslag_150"] as KastOnderdeelVO;
 
 			tmp_kast_zweef_150_100.deuren[0] = partsManager.getPartById("stock_zweefdeur_basis_wit_75") as KastDeurVO;
@@ -756,7 +756,7 @@ namespace kastconfigurator
 
 			KastVO tmp_kast_zweef_150_50_50 = new KastVO();
 			tmp_kast_zweef_150_50_50.deurType = "zweefdeur";
-			tmp_kast_zweef_150_50_50.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_150_50_50.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"];
 			tmp_kast_zweef_150_50_50.deurBeslag = partsManager.allParts["zweefdeur_230_beslag_150"] as KastOnderdeelVO;
 
 			tmp_kast_zweef_150_50_50.deuren[0] = partsManager.getPartById("stock_zweefdeur_basis_wit_75") as KastDeurVO;
@@ -788,7 +788,7 @@ namespace kastconfigurator
 
 			KastVO tmp_kast_zweef_200 = new KastVO();
 			tmp_kast_zweef_200.deurType = "zweefdeur";
-			tmp_kast_zweef_200.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_200.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"];
 			tmp_kast_zweef_200.deurBeslag = partsManager.allParts["zweefdeur_230_beslag_200"] as KastOnderdeelVO;
 
 			tmp_kast_zweef_200.deuren[0] = partsManager.getPartById("stock_zweefdeur_basis_wit_100") as KastDeurVO;
@@ -816,7 +816,7 @@ namespace kastconfigurator
 
 			KastVO tmp_kast_zweef_200_50_50_50 = new KastVO();
 			tmp_kast_zweef_200_50_50_50.deurType = "zweefdeur";
-			tmp_kast_zweef_200_50_50_50.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_200_50_50_50.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"];
 			tmp_kast_zweef_200_50_50_50.deurBeslag = partsManager.allParts["zweefdeur_230_beslag_200"] as KastOnderdeelVO;
 
 			tmp_kast_zweef_200_50_50_50.deuren[0] = partsManager.getPartById("stock_zweefdeur_basis_wit_100") as KastDeurVO;
@@ -850,7 +850,7 @@ namespace kastconfigurator
 			
 			KastVO tmp_kast_zweef_200_50_50_50_50 = new KastVO();
 			tmp_kast_zweef_200_50_50_50_50.deurType = "zweefdeur";
-			tmp_kast_zweef_200_50_50_50_50.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_200_50_50_50_50.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"];
 			tmp_kast_zweef_200_50_50_50_50.deurBeslag = partsManager.allParts["zweefdeur_230_beslag_200"] as KastOnderdeelVO;
 
 			tmp_kast_zweef_200_50_50_50_50.deuren[0] = partsManager.getPartById("stock_zweefdeur_basis_wit_100") as KastDeurVO;
@@ -889,7 +889,7 @@ namespace kastconfigurator
 
 			KastVO tmp_kast_zweef_225 = new KastVO();
 			tmp_kast_zweef_225.deurType = "zweefdeur";
-			tmp_kast_zweef_225.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_225.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"];
 			tmp_kast_zweef_225.deurBeslag = partsManager.allParts["zweefdeur_230_beslag_150"] as KastOnderdeelVO;
 
 			tmp_kast_zweef_225.deuren[0] =  partsManager.getPartById("stock_zweefdeur_basis_wit_75") as KastDeurVO;
@@ -910,7 +910,7 @@ namespace kastconfigurator
 
 			tmp_kast_zweef_225 = new KastVO();
 			tmp_kast_zweef_225.deurType = "zweefdeur";
-			tmp_kast_zweef_225.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_225.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"];
 			tmp_kast_zweef_225.deurBeslag = partsManager.allParts["zweefdeur_230_beslag_150"] as KastOnderdeelVO;
 
 			tmp_kast_zweef_225.deuren[0] = partsManager.getPartById("stock_zweefdeur_basis_wit_75") as KastDeurVO;
@@ -941,7 +941,7 @@ namespace kastconfigurator
 
 			KastVO tmp_kast_zweef_300 = new KastVO();
 			tmp_kast_zweef_300.deurType = "zweefdeur";
-			tmp_kast_zweef_300.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_300.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"];
 			tmp_kast_zweef_300.deurBeslag = partsManager.allParts["zweefdeur_230_beslag_200"] as KastOnderdeelVO;
 
 			tmp_kast_zweef_300.deuren[0] =  partsManager.getPartById("stock_zweefdeur_basis_wit_100") as KastDeurVO;
@@ -962,7 +962,7 @@ namespace kastconfigurator
 
 			tmp_kast_zweef_300 = new KastVO();
 			tmp_kast_zweef_300.deurType = "zweefdeur";
-			tmp_kast_zweef_300.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"] as KastOnderdeelVO;
+			tmp_kast_zweef_300.sluitingType = partsManager.allParts["geen_zweefdeur_sluiting"];
 			tmp_kast_zweef_300.deurBeslag = partsManager.allParts["zweefdeur_230_beslag_200"] as KastOnderdeelVO;
 
 			tmp_kast_zweef_300.deuren[0] =  partsManager.getPartById("stock_zweefdeur_basis_wit_100") as KastDeurVO;
@@ -1609,7 +1609,7 @@ namespace kastconfigurator
 
 
 
-			if (languageManager.Load() == true)
+			if (languageManager.Load())
 			{
 				dispatcher.Dispatch("LANGUAGE_UPDATE");
 			}

@@ -26,8 +26,8 @@ namespace kastconfigurator
 		public override void Execute() {	
 			EditVO aData = evt.data as EditVO;
 			int aKastdeelIndex = aData.kastdeelIndex;
-			KastVO tempKast = kastManager.totaalConfig.Kasten[kastManager.totaalConfig.activeKast] as KastVO;
-			ArrayList kastdelen = tempKast.kastdelen as ArrayList;
+			KastVO tempKast = kastManager.totaalConfig.Kasten[kastManager.totaalConfig.activeKast];
+			ArrayList kastdelen = tempKast.kastdelen;
 			string deurType = tempKast.deurType;
 
 			switch(deurType) {
@@ -35,8 +35,8 @@ namespace kastconfigurator
 					switch (stateManager.currentMode) {
 						case "EDIT_KAST_MODE":
 						for(int kastIndex=0; kastIndex < kastManager.totaalConfig.Kasten.Count; kastIndex++) {
-							tempKast = kastManager.totaalConfig.Kasten[kastIndex] as KastVO;
-							kastdelen = tempKast.kastdelen as ArrayList;
+							tempKast = kastManager.totaalConfig.Kasten[kastIndex];
+							kastdelen = tempKast.kastdelen;
 							
 							KastDeelVO aKastdeel = (KastDeelVO)kastdelen[0];
 							int aCurWidth = aKastdeel.famWidth;

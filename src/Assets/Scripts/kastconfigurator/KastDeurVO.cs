@@ -83,7 +83,7 @@ namespace kastconfigurator
             {
                 _outputKastdeur.greep = null;
             }
-            return (_outputKastdeur as IPartVO).Clone() as KastDeurVO;
+            return _outputKastdeur.Clone() as KastDeurVO;
         }
 	}
 }

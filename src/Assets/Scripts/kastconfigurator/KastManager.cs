@@ -347,7 +347,7 @@ namespace kastconfigurator {
 
 														for(int l=0;l<kastdeelIndexen[j];l++){
 
-															kastdeelWidth += (kastdelen[kastdeelIndexen[j]-kastdeelIndexen[j]+l] as KastDeelVO).famWidth;
+															kastdeelWidth += (kastdelen[l] as KastDeelVO).famWidth;
 														}
 														
 														if (kastdeelWidth==100){

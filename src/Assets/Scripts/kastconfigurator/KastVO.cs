@@ -66,7 +66,7 @@ namespace kastconfigurator
 
             k.deurBeslag     = deurBeslag;
             k.famHeight = famHeight;
-            return (KastVO)k;
+            return k;
         }
     }
 }

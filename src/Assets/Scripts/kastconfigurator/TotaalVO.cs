@@ -51,15 +51,13 @@ namespace kastconfigurator {
             k.height = height;
             k.width = width;
 
-            TotaalVO output = (TotaalVO)k;
-
-            output.Kasten.Clear();
+            k.Kasten.Clear();
 			foreach ( KastVO kast in Kasten )
 			{
-				output.Kasten.Add(kast.Clone());
+				k.Kasten.Add(kast.Clone());
 			}
 
-			return output;
+			return k;
         }
     }
 }

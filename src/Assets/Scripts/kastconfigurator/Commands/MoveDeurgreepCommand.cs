@@ -12,7 +12,7 @@ namespace kastconfigurator
 		{
 			EditVO editData = (EditVO) evt.data;
 			KastDeelVO kastdeelToUpdate = (KastDeelVO) kastManager.totaalConfig.Kasten[editData.kastIndex].kastdelen[editData.kastdeelIndex];
-			KastDeurVO currentDeur = kastdeelToUpdate.deuren[0] as KastDeurVO;
+			KastDeurVO currentDeur = kastdeelToUpdate.deuren[0];
 			string richting = currentDeur.positioning;
 
 			switch (richting)

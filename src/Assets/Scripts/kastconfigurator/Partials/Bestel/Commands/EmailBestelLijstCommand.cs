@@ -136,7 +136,7 @@ namespace kastconfigurator
                     for (int i = 0; i < kastdeelConfig.onderdelen.Length; i++)
                     {
                         KastOnderdeelVO kastOnderdeelConfigLinks = kastdeelConfig.onderdelen[i];
-                        KastOnderdeelVO kastOnderdeelConfigRechts = kastdeelConfig.onderdelenrechts[i] as KastOnderdeelVO;
+                        KastOnderdeelVO kastOnderdeelConfigRechts = kastdeelConfig.onderdelenrechts[i];
 
                         if (kastOnderdeelConfigLinks != null)
                         {

@@ -10,8 +10,7 @@ namespace kastconfigurator
 
 		public override void Execute ()
 		{
-			string my_new_state = (string)evt.data;
-			stateManager.currentMode = my_new_state;
+			stateManager.currentMode = (string)evt.data;
 
 			dispatcher.Dispatch("APP_STATE_CHANGE");
 		}

@@ -22,9 +22,7 @@ namespace kastconfigurator
 
 		public override void Execute ()
 		{
-			KastVO activeKastConfig = kastManager.totaalConfig.Kasten [kastManager.totaalConfig.activeKast];
-
-			KastVO configKast = activeKastConfig;
+			KastVO configKast = kastManager.totaalConfig.Kasten [kastManager.totaalConfig.activeKast];
 			EditVO editData = (EditVO)evt.data;
 			int activeKastdeel = editData.kastdeelIndex;
 			curKastdelen = configKast.kastdelen;
@@ -57,7 +55,7 @@ namespace kastconfigurator
 								var currentDeuren = configKast.deuren;
 								for (int j = 0; j < 2; j++ )
 								{
-									var edgeDeurConfig = currentDeuren[j] as KastDeurVO;
+									var edgeDeurConfig = currentDeuren[j];
 									var edgeDeurSluiting = edgeDeurConfig.sluiting;
 									var edgeDeurPositioning = edgeDeurConfig.positioning;
 									var newDeurID = edgeDeurConfig.id.Replace("100", "75");
