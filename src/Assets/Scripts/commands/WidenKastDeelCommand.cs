@@ -67,12 +67,12 @@ namespace kastconfigurator
 								tempKast.deuren[i] = aDeur;
 							}
 							
-							int[] aArr = new int[kastManager.totaalConfig.Kasten[kastIndex].kastdelen.Count];
-							for (int i=0; i<aArr.Length; i++) {
-									aArr[i] = i;
+							int[] changedPositions = new int[kastManager.totaalConfig.Kasten[kastIndex].kastdelen.Count];
+							for (int i=0; i<changedPositions.Length; i++) {
+									changedPositions[i] = i;
 							}
 							
-							kastManager.UpdateParts(new int[]{kastIndex}, aArr);
+							kastManager.UpdateParts(new int[]{kastIndex}, changedPositions);
 						}
 						break;
 						case "EDIT_KASTDEEL_MODE":

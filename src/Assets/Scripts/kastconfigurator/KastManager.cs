@@ -57,7 +57,7 @@ namespace kastconfigurator {
 		public KastDeelVO switchOmbouwAanbouw(KastDeelVO _inputKastdeel){
 
 			KastDeelVO output;
-			KastOnderdeelVO kantenbuis = _inputKastdeel.deuren[0] != null ? _inputKastdeel.deuren[0].sluiting : null;
+			KastOnderdeelVO sluiting = _inputKastdeel.deuren[0] != null ? _inputKastdeel.deuren[0].sluiting : null;
 
 			_inputKastdeel.type = _inputKastdeel.type == "ombouw" ? "aanbouw" : "ombouw";
 
@@ -68,8 +68,8 @@ namespace kastconfigurator {
 				_inputKastdeel.famWidth,
 				_inputKastdeel.uitvoering) as KastDeelVO;
 			
-			// voeg de kantenbuis weer toe aan de nieuwe kastdeel_vo
-			output = _inputKastdeel.SwitchKastdeel(output, kantenbuis);
+			// voeg de sluiting weer toe aan de nieuwe kastdeel_vo
+			output = _inputKastdeel.SwitchKastdeel(output, sluiting);
 			
 			return output;
 		}
@@ -256,8 +256,8 @@ namespace kastconfigurator {
 								
 								case "ladenblok":
 									if (ko.famWidth > kastdeel.famWidth){
-										string newLadenBlokloxId 	= ko.id.Replace(ko.famWidth.ToString(), kastdeel.famWidth.ToString());
-										kastdeel.onderdelen[i] 		= partsManager.allParts[newLadenBlokloxId] as KastOnderdeelVO;
+										string newLadenBlokId 	= ko.id.Replace(ko.famWidth.ToString(), kastdeel.famWidth.ToString());
+										kastdeel.onderdelen[i] 		= partsManager.allParts[newLadenBlokId] as KastOnderdeelVO;
 									}
 
 									// check vervolgens voor rechter lades

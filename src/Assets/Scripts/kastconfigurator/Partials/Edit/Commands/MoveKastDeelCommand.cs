@@ -71,40 +71,40 @@ namespace kastconfigurator
 									totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel - 1] = kastManager.switchOmbouwAanbouw (totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel - 1] as KastDeelVO);
 								}
 							} else if (activeKastdeelConfig.famWidth == (totaalConfig.Kasten[activeIndex - 1].kastdelen[totaalConfig.Kasten[activeIndex - 1].kastdelen.Count - 1] as KastDeelVO).famWidth) {
-								int tempIndexMinusOne = totaalConfig.Kasten[activeIndex - 1].kastdelen.Count;
+								int aantalKastdelenVorigeKast = totaalConfig.Kasten[activeIndex - 1].kastdelen.Count;
                                 
 								// kastdeel wisselen met laatste kastdeel van vorige kast
 								tempKastdeel = activeKastdeelConfig;
-								totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel] = totaalConfig.Kasten [activeIndex - 1].kastdelen [tempIndexMinusOne - 1];
-								totaalConfig.Kasten [activeIndex - 1].kastdelen [tempIndexMinusOne - 1] = tempKastdeel;
+								totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel] = totaalConfig.Kasten [activeIndex - 1].kastdelen [aantalKastdelenVorigeKast - 1];
+								totaalConfig.Kasten [activeIndex - 1].kastdelen [aantalKastdelenVorigeKast - 1] = tempKastdeel;
 
 								kastManager.totaalConfig.activeKast -= 1;
 
-								kastManager.totaalConfig.activeKastdeel = tempIndexMinusOne - 1;
+								kastManager.totaalConfig.activeKastdeel = aantalKastdelenVorigeKast - 1;
 
 								// inharing van de twee ge-wisselde kastdelen moet native omgedraaid worden
 								totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel] = kastManager.switchOmbouwAanbouw (totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel] as KastDeelVO);
-								totaalConfig.Kasten [activeIndex - 1].kastdelen [tempIndexMinusOne - 1] = kastManager.switchOmbouwAanbouw (totaalConfig.Kasten [activeIndex - 1].kastdelen [tempIndexMinusOne - 1] as KastDeelVO);
+								totaalConfig.Kasten [activeIndex - 1].kastdelen [aantalKastdelenVorigeKast - 1] = kastManager.switchOmbouwAanbouw (totaalConfig.Kasten [activeIndex - 1].kastdelen [aantalKastdelenVorigeKast - 1] as KastDeelVO);
 							}
 							else {
-								int tempIndexMinusOne = totaalConfig.Kasten[activeIndex - 1].kastdelen.Count;
+								int aantalKastdelenVorigeKast = totaalConfig.Kasten[activeIndex - 1].kastdelen.Count;
                                 
 								// kastdeel wisselen met laatste kastdeel van vorige kast
 								tempKastdeel = activeKastdeelConfig;
-								totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel] = totaalConfig.Kasten [activeIndex - 1].kastdelen [tempIndexMinusOne - 1];
-								totaalConfig.Kasten [activeIndex].kastdelen.Insert(0, totaalConfig.Kasten [activeIndex - 1].kastdelen [tempIndexMinusOne - 2]);
-								totaalConfig.Kasten [activeIndex - 1].kastdelen [tempIndexMinusOne - 2] = tempKastdeel;
+								totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel] = totaalConfig.Kasten [activeIndex - 1].kastdelen [aantalKastdelenVorigeKast - 1];
+								totaalConfig.Kasten [activeIndex].kastdelen.Insert(0, totaalConfig.Kasten [activeIndex - 1].kastdelen [aantalKastdelenVorigeKast - 2]);
+								totaalConfig.Kasten [activeIndex - 1].kastdelen [aantalKastdelenVorigeKast - 2] = tempKastdeel;
 
-								totaalConfig.Kasten [activeIndex - 1].kastdelen.RemoveAt(tempIndexMinusOne - 1);
-								tempIndexMinusOne = totaalConfig.Kasten[activeIndex - 1].kastdelen.Count;
+								totaalConfig.Kasten [activeIndex - 1].kastdelen.RemoveAt(aantalKastdelenVorigeKast - 1);
+								aantalKastdelenVorigeKast = totaalConfig.Kasten[activeIndex - 1].kastdelen.Count;
 
 								kastManager.totaalConfig.activeKast -= 1;
 
-								kastManager.totaalConfig.activeKastdeel = tempIndexMinusOne - 1;
+								kastManager.totaalConfig.activeKastdeel = aantalKastdelenVorigeKast - 1;
 
 								// inharing van de twee ge-wisselde kastdelen moet native omgedraaid worden
 								totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel] = kastManager.switchOmbouwAanbouw (totaalConfig.Kasten [activeIndex].kastdelen [activeKastdeel] as KastDeelVO);
-								totaalConfig.Kasten [activeIndex - 1].kastdelen [tempIndexMinusOne - 1] = kastManager.switchOmbouwAanbouw (totaalConfig.Kasten [activeIndex - 1].kastdelen [tempIndexMinusOne - 1] as KastDeelVO);
+								totaalConfig.Kasten [activeIndex - 1].kastdelen [aantalKastdelenVorigeKast - 1] = kastManager.switchOmbouwAanbouw (totaalConfig.Kasten [activeIndex - 1].kastdelen [aantalKastdelenVorigeKast - 1] as KastDeelVO);
 							}
 							break;
 						case "R":

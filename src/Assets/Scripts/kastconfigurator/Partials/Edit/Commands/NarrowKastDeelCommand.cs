@@ -66,32 +66,32 @@ namespace kastconfigurator
 									currentDeuren[j] = edgeDeurConfig;
 								}
 
-								var changedDecos = new int[kastManager.totaalConfig.Kasten[i].kastdelen.Count];
-								for (int j = 0; j < changedDecos.Length; j++) {
-									changedDecos[j] = j;
+								var changedPositions = new int[kastManager.totaalConfig.Kasten[i].kastdelen.Count];
+								for (int j = 0; j < changedPositions.Length; j++) {
+									changedPositions[j] = j;
 								}
 
-								kastManager.UpdateParts(new int[] { i }, changedDecos);
+								kastManager.UpdateParts(new int[] { i }, changedPositions);
 							}
 							break;
 						case "EDIT_KASTDEEL_MODE":
-							var newActiveKastdeel = activeKastdeel;
+							var otherKastdeelIndex = activeKastdeel;
 
 							if (configKast.deurBeslag.famWidth == 75) {
 								newKastdeel = kastManager.VersmalKastdeel(curKastdelen[activeKastdeel] as KastDeelVO, 25);
 								curKastdelen[activeKastdeel] = newKastdeel;
 
 								if (activeKastdeel == 0) {
-									newActiveKastdeel = activeKastdeel + 1;
+									otherKastdeelIndex = activeKastdeel + 1;
 								} else {
-									newActiveKastdeel = activeKastdeel - 1;
+									otherKastdeelIndex = activeKastdeel - 1;
 								}
 
-								oudKastdeel = curKastdelen[newActiveKastdeel] as KastDeelVO;
-								curKastdelen [newActiveKastdeel] = kastManager.VerbreedKastdeel(oudKastdeel, 25);
+								oudKastdeel = curKastdelen[otherKastdeelIndex] as KastDeelVO;
+								curKastdelen [otherKastdeelIndex] = kastManager.VerbreedKastdeel(oudKastdeel, 25);
 
 							} else if (configKast.deurBeslag.famWidth == 100) {
-								newActiveKastdeel += 1;
+								otherKastdeelIndex += 1;
 
 								curKastdelen[activeKastdeel] = kastManager.VersmalKastdeel(curKastdelen[activeKastdeel] as KastDeelVO, 50);
 
@@ -102,10 +102,10 @@ namespace kastconfigurator
 									tempKastdeel = kastManager.switchOmbouwAanbouw(tempKastdeel);
 								}
 
-								curKastdelen.Insert(newActiveKastdeel, tempKastdeel.Clone());
+								curKastdelen.Insert(otherKastdeelIndex, tempKastdeel.Clone());
 							}
 
-							kastManager.UpdateParts(new int[] { editData.kastIndex }, new int[] { activeKastdeel, newActiveKastdeel });
+							kastManager.UpdateParts(new int[] { editData.kastIndex }, new int[] { activeKastdeel, otherKastdeelIndex });
 
 							break;
 						default:

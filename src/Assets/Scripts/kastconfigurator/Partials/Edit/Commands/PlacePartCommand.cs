@@ -20,16 +20,16 @@ namespace kastconfigurator
 			KastOnderdeelVO newPart;
 
 			KastDeelVO kastdeelToUpdate = kastManager.totaalConfig.Kasten[editData.kastIndex].kastdelen[editData.kastdeelIndex] as KastDeelVO;
-			int floorBeamSize = kastdeelToUpdate.famWidth;
+			int partWidth = kastdeelToUpdate.famWidth;
 
 			if (kastdeelToUpdate.famWidth == 68)
 			{
-				floorBeamSize = 50;
+				partWidth = 50;
 			}
 
 			if (part.logic == "autoFit")
 			{
-                newPartID = newPartID.Substring(0, newPartID.LastIndexOf("_") + 1) + floorBeamSize;
+                newPartID = newPartID.Substring(0, newPartID.LastIndexOf("_") + 1) + partWidth;
 			}
 
 			newPart = partsManager.allParts[newPartID] as KastOnderdeelVO;
